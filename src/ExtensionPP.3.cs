@@ -232,8 +232,8 @@ namespace AsiExtensionCtrl
                         if (ConsumeAnalogPdo(slavedata.SlaveTag, PDO_Config) == 0)
                             m_SlaveData[slavedata.SlaveTag].AnalogPdoMapping = PDO_Config;
                     }
-                    else if ((((slavedata.IO_Config & E_DataOptions.AnalogInOption) > 0) && PDO_Config == ASI_Analog_PDO_Config.ASI_ANALOG_IN)
-                        || (((slavedata.IO_Config & E_DataOptions.AnalogOutOption) > 0) && PDO_Config == ASI_Analog_PDO_Config.ASI_ANALOG_OUT))
+                    else if ((((slavedata.IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_IN) > 0) && PDO_Config == ASI_Analog_PDO_Config.ASI_ANALOG_IN)
+                        || (((slavedata.IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_OUT) > 0) && PDO_Config == ASI_Analog_PDO_Config.ASI_ANALOG_OUT))
                     {
                         if (ConsumeAnalogPdo(slavedata.SlaveTag, PDO_Config) == 0)
                             m_SlaveData[slavedata.SlaveTag].AnalogPdoMapping = PDO_Config;
@@ -882,10 +882,9 @@ namespace AsiExtensionCtrl
 
                 string str = SerializeToXML(AsiSlaveArray);
                 int nPosEnd = str.IndexOf('>');
-                // Drops the serializer's XML declaration: everything up to its first '>' plus the
-                // two characters after it, assumed to be a line break, so the array element itself
-                // becomes the node's inner XML.
-                node.InnerXml = str.Remove(0, nPosEnd + 3);
+                // Drops the serializer's XML declaration and the line break after it, whichever
+                // it is, so the array element itself becomes the node's inner XML.
+                node.InnerXml = str.Substring(str.IndexOf('<', nPosEnd));
 
                 XmlNode Xmlnode = null;
                 // Makes sure the plug-in node exists and returns it, and the new SlaveSettings

@@ -345,39 +345,39 @@ namespace AsiExtensionCtrl
 
                 m_SlaveData[SlaveTag].Name = SlaveNodeText(SlaveTag);
 
-                // The IO_Config bits are checked in order of priority: 0x0004 analog in, 0x0008
-                // analog out, 0x0002 analog and 0x0001 digital. Only the first bit that matches
-                // sets the label, and 0x0080 adds SAFETY on top of it.
-                if (m_SlaveData[SlaveTag].IO_Config == 0x0000)
+                // The IO_Config bits are checked in order of priority: analog in, analog out,
+                // analog and digital. Only the first bit that matches sets the label, and the
+                // safety bit adds SAFETY on top of it.
+                if (m_SlaveData[SlaveTag].IO_Config == ASI_Slave_IO_Config.ASI_NOT_SUP)
                 {
                     label_SlaveInfo.Text = m_SlaveData[SlaveTag].Name + (!m_bAdsTerminalOnline || m_bManualOffline ? ": Offline" : "  IO-Type: Not Defined");
                     // When the I/O type is undefined, the PDO selection can be edited only while
                     // offline.
                     comboBox_AnalogPDO.Enabled = !m_bAdsTerminalOnline || m_bManualOffline;
                 }
-                else if ((m_SlaveData[SlaveTag].IO_Config & 0x0004) > 0)
+                else if ((m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_IN) > 0)
                 {
                     label_SlaveInfo.Text = m_SlaveData[SlaveTag].Name + "  IO-Type: Analog IN";
                     // Slave tag 0 never gets the analog PDO selector for analog in or out.
                     comboBox_AnalogPDO.Enabled = (SlaveTag > 0);
                 }
-                else if ((m_SlaveData[SlaveTag].IO_Config & 0x0008) > 0)
+                else if ((m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_OUT) > 0)
                 {
                     label_SlaveInfo.Text = m_SlaveData[SlaveTag].Name + "  IO-Type: Analog OUT";
                     comboBox_AnalogPDO.Enabled = (SlaveTag > 0);
                 }
-                else if ((m_SlaveData[SlaveTag].IO_Config & 0x0002) > 0)
+                else if ((m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG) > 0)
                 {
                     label_SlaveInfo.Text = m_SlaveData[SlaveTag].Name + "  IO-Type: Analog";
                     comboBox_AnalogPDO.Enabled = (m_SlaveData[SlaveTag].AnalogPdoMapping > 0);
                 }
-                else if ((m_SlaveData[SlaveTag].IO_Config & 0x0001) > 0)
+                else if ((m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_DIGITAL) > 0)
                 {
                     label_SlaveInfo.Text = m_SlaveData[SlaveTag].Name + "  IO-Type: Digital";
                     comboBox_AnalogPDO.Enabled = (m_SlaveData[SlaveTag].AnalogPdoMapping > 0);
                 }
 
-                if ((m_SlaveData[SlaveTag].IO_Config & 0x0080) > 0)
+                if ((m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_SAFETY) > 0)
                 {
                     label_SlaveInfo.Text = label_SlaveInfo.Text + " SAFETY";
                 }
@@ -490,10 +490,9 @@ namespace AsiExtensionCtrl
                     textBox_StringCmdAddr.Text = SlaveNodeAddress(SlaveTag);
                     textBox_StringCmdAddr.Tag = SlaveTag;
                     comboBox_StringCmdCommand.SelectedIndex = 3;
-                    // ASI_SLAVE_RANGE_A is also used here as a bit mask on IO_Config to decide
-                    // whether string commands are allowed.
+                    // Only slaves of profile S-7.4 (ASI_ANALOG_S7_4) take string commands.
                     button_StringCmdStart.Enabled = m_bAdsTerminalOnline && !m_bManualOffline 
-                                                    && (m_SlaveData[SlaveTag].IO_Config & ASI_SLAVE_RANGE_A) > 0;
+                                                    && (m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_S7_4) > 0;
                 }
                 else
                 {
@@ -619,7 +618,7 @@ namespace AsiExtensionCtrl
                             textBox_StringCmdAddr.Tag = SlaveTag;
                             comboBox_StringCmdCommand.SelectedIndex = 3;
                             button_StringCmdStart.Enabled = m_bAdsTerminalOnline && !m_bManualOffline
-                                                            && (m_SlaveData[SlaveTag].IO_Config & ASI_SLAVE_RANGE_A) > 0;
+                                                            && (m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_S7_4) > 0;
                             break;
                     }
                 }

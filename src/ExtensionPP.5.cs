@@ -105,7 +105,7 @@ namespace AsiExtensionCtrl
 
                         if (groupBox_SlaveDiagData.Visible)
                         {
-                            T_AsiSlaveDataEx SlaveDataEx = new T_AsiSlaveDataEx(0, ASI_ByteSizesOn.FFInterfaceSlave);
+                            T_AsiSlaveDataEx SlaveDataEx = new T_AsiSlaveDataEx(0, (int)ASI_ByteSizesOn.FFInterfaceSlave);
                             ReadAsiSlaveDiagData(m_nSelectedSlaveTag, out SlaveDataEx);
                             UpdateSlaveDiagDataView(m_nSelectedSlaveTag, SlaveDataEx, checkBox_Hex.Checked);
                         }
@@ -695,12 +695,12 @@ namespace AsiExtensionCtrl
             {
                 int nError = 0;
                 int nCmdError = 0;
-                // The combo index is counted from ASI_StringCmd.Master: that entry writes the
-                // typed bytes, later entries are read commands, and no selection (-1) falls below
-                // Master and is rejected.
-                int nCmd = comboBox_StringCmdCommand.SelectedIndex + (int)ASI_StringCmd.Master;
+                // The combo index is counted from ASI_StringCmd.ASI_WriteParameterString: that entry
+                // writes the typed bytes, later entries are read commands, and no selection (-1)
+                // falls below it and is rejected.
+                int nCmd = comboBox_StringCmdCommand.SelectedIndex + (int)ASI_StringCmd.ASI_WriteParameterString;
 
-                if (nCmd == (int)ASI_StringCmd.Master)
+                if (nCmd == (int)ASI_StringCmd.ASI_WriteParameterString)
                 {
                     byte[] aMailData = new byte[248];
                     try
@@ -717,7 +717,7 @@ namespace AsiExtensionCtrl
                         return;
                     }
                 }
-                else if (nCmd > (int)ASI_StringCmd.Master)
+                else if (nCmd > (int)ASI_StringCmd.ASI_WriteParameterString)
                 {
                     nError = DoReadStringCommand((ASI_StringCmd)nCmd, int.Parse(textBox_StringCmdAddr.Tag.ToString()), out nCmdError);
                 }

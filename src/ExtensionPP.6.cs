@@ -430,12 +430,12 @@ namespace AsiExtensionCtrl
                             ASI_Analog_PDO_Config nConfig = ASI_Analog_PDO_Config.ASI_NO_PDO;
                             // A slave with both bits set is mapped as analog input; the sensor bit
                             // is tested first.
-                            if ((m_SlaveData[nCnt].IO_Config & (ushort)E_AsiAnalogIoConfig.AnalogSensor) > 0)
+                            if ((m_SlaveData[nCnt].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_IN) > 0)
                             {                             
                                 nConfig = ASI_Analog_PDO_Config.ASI_ANALOG_IN;
                                 CheckAndConsumeAnalogPDO(m_SlaveData[nCnt], nConfig, true);
                             }
-                            else if ((m_SlaveData[nCnt].IO_Config & (ushort)E_AsiAnalogIoConfig.AnalogActuator) > 0)
+                            else if ((m_SlaveData[nCnt].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_OUT) > 0)
                             {                             
                                 nConfig = ASI_Analog_PDO_Config.ASI_ANALOG_OUT;
                                 CheckAndConsumeAnalogPDO(m_SlaveData[nCnt], nConfig, true);

@@ -2108,18 +2108,18 @@ namespace AsiExtensionCtrl
             // 
             // slaveProcessDataControl21
             // 
-            this.slaveProcessDataControl21.AnalogValue1 = ((uint)(0u));
-            this.slaveProcessDataControl21.AnalogValue2 = ((uint)(0u));
-            this.slaveProcessDataControl21.AnalogValue3 = ((uint)(0u));
-            this.slaveProcessDataControl21.AnalogValue4 = ((uint)(0u));
+            this.slaveProcessDataControl21.AnalogValue1 = 0;
+            this.slaveProcessDataControl21.AnalogValue2 = 0;
+            this.slaveProcessDataControl21.AnalogValue3 = 0;
+            this.slaveProcessDataControl21.AnalogValue4 = 0;
             this.slaveProcessDataControl21.Input1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl21.Input2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl21.Input3State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl21.Input4State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl21.IoType = AsiExtensionCtrl.SlaveProcessDataControl2.IO_Type.NOTYPE;
             this.slaveProcessDataControl21.Location = new System.Drawing.Point(1, 0);
-            this.slaveProcessDataControl21.MaxAnalogValue = ((uint)(65535u));
-            this.slaveProcessDataControl21.MinAnalogValue = ((uint)(0u));
+            this.slaveProcessDataControl21.MaxAnalogValue = 65535;
+            this.slaveProcessDataControl21.MinAnalogValue = 0;
             this.slaveProcessDataControl21.Name = "slaveProcessDataControl21";
             this.slaveProcessDataControl21.Output1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl21.Output2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
@@ -2132,18 +2132,18 @@ namespace AsiExtensionCtrl
             // 
             // slaveProcessDataControl22
             // 
-            this.slaveProcessDataControl22.AnalogValue1 = ((uint)(0u));
-            this.slaveProcessDataControl22.AnalogValue2 = ((uint)(0u));
-            this.slaveProcessDataControl22.AnalogValue3 = ((uint)(0u));
-            this.slaveProcessDataControl22.AnalogValue4 = ((uint)(0u));
+            this.slaveProcessDataControl22.AnalogValue1 = 0;
+            this.slaveProcessDataControl22.AnalogValue2 = 0;
+            this.slaveProcessDataControl22.AnalogValue3 = 0;
+            this.slaveProcessDataControl22.AnalogValue4 = 0;
             this.slaveProcessDataControl22.Input1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl22.Input2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl22.Input3State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl22.Input4State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl22.IoType = AsiExtensionCtrl.SlaveProcessDataControl2.IO_Type.NOTYPE;
             this.slaveProcessDataControl22.Location = new System.Drawing.Point(1, 0);
-            this.slaveProcessDataControl22.MaxAnalogValue = ((uint)(65535u));
-            this.slaveProcessDataControl22.MinAnalogValue = ((uint)(0u));
+            this.slaveProcessDataControl22.MaxAnalogValue = 65535;
+            this.slaveProcessDataControl22.MinAnalogValue = 0;
             this.slaveProcessDataControl22.Name = "slaveProcessDataControl22";
             this.slaveProcessDataControl22.Output1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl22.Output2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
@@ -2156,18 +2156,18 @@ namespace AsiExtensionCtrl
             // 
             // slaveProcessDataControl_Slave0
             // 
-            this.slaveProcessDataControl_Slave0.AnalogValue1 = ((uint)(0u));
-            this.slaveProcessDataControl_Slave0.AnalogValue2 = ((uint)(0u));
-            this.slaveProcessDataControl_Slave0.AnalogValue3 = ((uint)(0u));
-            this.slaveProcessDataControl_Slave0.AnalogValue4 = ((uint)(0u));
+            this.slaveProcessDataControl_Slave0.AnalogValue1 = 0;
+            this.slaveProcessDataControl_Slave0.AnalogValue2 = 0;
+            this.slaveProcessDataControl_Slave0.AnalogValue3 = 0;
+            this.slaveProcessDataControl_Slave0.AnalogValue4 = 0;
             this.slaveProcessDataControl_Slave0.Input1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl_Slave0.Input2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl_Slave0.Input3State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl_Slave0.Input4State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl_Slave0.IoType = AsiExtensionCtrl.SlaveProcessDataControl2.IO_Type.NOTYPE;
             this.slaveProcessDataControl_Slave0.Location = new System.Drawing.Point(9, 19);
-            this.slaveProcessDataControl_Slave0.MaxAnalogValue = ((uint)(65535u));
-            this.slaveProcessDataControl_Slave0.MinAnalogValue = ((uint)(0u));
+            this.slaveProcessDataControl_Slave0.MaxAnalogValue = 65535;
+            this.slaveProcessDataControl_Slave0.MinAnalogValue = 0;
             this.slaveProcessDataControl_Slave0.Name = "slaveProcessDataControl_Slave0";
             this.slaveProcessDataControl_Slave0.Output1State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;
             this.slaveProcessDataControl_Slave0.Output2State = AsiExtensionCtrl.SlaveProcessDataControl2.StateColors.GRAY;

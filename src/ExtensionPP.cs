@@ -14,22 +14,23 @@ namespace AsiExtensionCtrl
 
         /// <summary>
         /// Builds the "Address Change" submenu with one entry per slave address,
-        /// ASI_MAX_SLAVE_COUNT - 1 entries in all. Each entry's Tag is its loop index. The entry
-        /// whose index equals the owning slave's Tag is disabled, so a slave is not offered its own
-        /// address.
+        /// ASI_MAX_SLAVE_COUNT - 1 entries in all. Each entry's Tag is the slave tag of its address,
+        /// skipping the ASI_SLAVE_RANGE_A gap. The entry whose tag equals the owning slave's Tag is
+        /// disabled, so a slave is not offered its own address.
         /// </summary>
         private ToolStripMenuItem[] NewAddressToolStripMenuItems(int Tag)
         {
             ToolStripMenuItem[] items = new ToolStripMenuItem[ASI_MAX_SLAVE_COUNT - 1];
             for (int i = 0; i < ASI_MAX_SLAVE_COUNT - 1; i++)
             {
+                int nTag = (i < ASI_SLAVE_RANGE_A) ? i : i + 1;
                 items[i] = new System.Windows.Forms.ToolStripMenuItem();
-                items[i].Name = "AddressToolStripMenuItems" + SlaveNodeAddress(i);
+                items[i].Name = "AddressToolStripMenuItems" + SlaveNodeAddress(nTag);
                 items[i].Size = new System.Drawing.Size(120, 22);
-                items[i].Text = SlaveNodeAddress(i);
-                items[i].Tag = i;
+                items[i].Text = SlaveNodeAddress(nTag);
+                items[i].Tag = nTag;
                 items[i].Click += new System.EventHandler(AddressToolStripMenuItem_Click);
-                items[i].Enabled = (i != Tag);
+                items[i].Enabled = (nTag != Tag);
             }
             return items;
         }
@@ -760,11 +761,11 @@ namespace AsiExtensionCtrl
                     int slaveTag = ParseString(SPDC.Tag.ToString());
                     if (ShowDetails)
                     {
-                        if (((m_SlaveData[slaveTag].IO_Config)&(T_Slave_IO_Config.ANALOG_IN))>0)
+                        if (((m_SlaveData[slaveTag].IO_Config)&(ASI_Slave_IO_Config.ASI_ANALOG_IN))>0)
                         {
                             SPDC.IoType = SlaveProcessDataControl2.IO_Type.ANALOG_IN;
                         }
-                        else if (((m_SlaveData[slaveTag].IO_Config)&(T_Slave_IO_Config.ANALOG_OUT))>0)
+                        else if (((m_SlaveData[slaveTag].IO_Config)&(ASI_Slave_IO_Config.ASI_ANALOG_OUT))>0)
                         {
                             SPDC.IoType = SlaveProcessDataControl2.IO_Type.ANALOG_OUT;
                         }
@@ -790,11 +791,11 @@ namespace AsiExtensionCtrl
                     int slaveTag = ParseString(SPDC.Tag.ToString());
                     if (ShowDetails)
                     {
-                        if (((m_SlaveData[slaveTag].IO_Config) & (T_Slave_IO_Config.ANALOG_IN)) > 0)
+                        if (((m_SlaveData[slaveTag].IO_Config) & (ASI_Slave_IO_Config.ASI_ANALOG_IN)) > 0)
                         {
                             SPDC.IoType = SlaveProcessDataControl2.IO_Type.ANALOG_IN;
                         }
-                        else if (((m_SlaveData[slaveTag].IO_Config) & (T_Slave_IO_Config.ANALOG_OUT)) > 0)
+                        else if (((m_SlaveData[slaveTag].IO_Config) & (ASI_Slave_IO_Config.ASI_ANALOG_OUT)) > 0)
                         {
                             SPDC.IoType = SlaveProcessDataControl2.IO_Type.ANALOG_OUT;
                         }
@@ -829,7 +830,7 @@ namespace AsiExtensionCtrl
                 }
             }
 
-            if (((m_SlaveData[SlaveTag].IO_Config)&(T_Slave_IO_Config.DIGITAL))>0 && 
+            if (((m_SlaveData[SlaveTag].IO_Config)&(ASI_Slave_IO_Config.ASI_DIGITAL))>0 && 
                     (DigitalInputs!=null) && (DigitalOutputs!=null))
             {
                 int Idx;
@@ -853,7 +854,7 @@ namespace AsiExtensionCtrl
                     PDControl.SetOutputStateColor(i, DigitalOutputs[Idx + i]);
                 }
             }
-            else if (((m_SlaveData[SlaveTag].IO_Config)&(T_Slave_IO_Config.ANALOG_IN))>0)
+            else if (((m_SlaveData[SlaveTag].IO_Config)&(ASI_Slave_IO_Config.ASI_ANALOG_IN))>0)
             {
                 ushort[] AnalogInputsAsiSlave;
                 int rc = ReadAsiSlaveAnalogInputData(SlaveTag, out AnalogInputsAsiSlave);
@@ -868,7 +869,7 @@ namespace AsiExtensionCtrl
                     PDControl.AnalogValue4 = AnalogInputsAsiSlave[7];
                 }
             }
-            else if (((m_SlaveData[SlaveTag].IO_Config)&(T_Slave_IO_Config.ANALOG_OUT))>0)
+            else if (((m_SlaveData[SlaveTag].IO_Config)&(ASI_Slave_IO_Config.ASI_ANALOG_OUT))>0)
             {
                 ushort[] AnalogOutputsAsiSlave;
                 int rc = ReadAsiSlaveAnalogOutputData(SlaveTag, out AnalogOutputsAsiSlave);
