@@ -30,6 +30,7 @@ public class PageHost : IDisposable
     public readonly List<string> Messages = new List<string>();
     public DialogResult Answer = DialogResult.OK;
     public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
+    private readonly Timer m_MessageBoxWatch = new Timer { Interval = 20 };
 
     public PageHost(string box, DeviceImage image)
     {
@@ -41,6 +42,8 @@ public class PageHost : IDisposable
             image.Save(ImagePath);
         Environment.SetEnvironmentVariable("ADS_DEVICE_IMAGE", image == null ? null : ImagePath);
         Item = new RecordingItem(new BoxTreeItem(BoxPath));
+        m_MessageBoxWatch.Tick += AnswerMessageBoxes;
+        m_MessageBoxWatch.Start();
     }
 
     /// <summary>Creates the extension and its page by ProgId and initializes both, as the host does.</summary>
@@ -81,29 +84,22 @@ public class PageHost : IDisposable
         catch (ArgumentException ex) when (new System.Diagnostics.StackTrace(ex).GetFrame(0).GetMethod().DeclaringType == typeof(Marshal)) { }
     }
 
-    /// <summary>Runs an action, answering each message box it opens with Answer and keeping its text.</summary>
-    public void Do(Action action)
+    /// <summary>Answers each message box the page opens with Answers, else Answer, and keeps its text.</summary>
+    private void AnswerMessageBoxes(object sender, EventArgs e)
     {
-        Timer timer = new Timer { Interval = 20 };
-        timer.Tick += delegate
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text == null)
-                    continue;
-                Messages.Add((string)text.GetValue(f));
-                f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : Answer;
-                f.Close();
-            }
-        };
-        timer.Start();
-        try { action(); }
-        finally { timer.Dispose(); }
+            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text == null)
+                continue;
+            Messages.Add((string)text.GetValue(f));
+            f.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : Answer;
+            f.Close();
+        }
     }
 
     /// <summary>One pass of the page's 1 s timer.</summary>
-    public void Tick() { Do(() => Call("timer1_Tick", null, EventArgs.Empty)); }
+    public void Tick() { Call("timer1_Tick", null, EventArgs.Empty); }
 
     public T Get<T>(string name) { return (T)Field(Page, name); }
 
@@ -120,8 +116,8 @@ public class PageHost : IDisposable
     /// <summary>Raises a control's own event, e.g. Raise(button, "OnClick").</summary>
     public void Raise(object control, string onEvent, EventArgs e = null)
     {
-        Do(() => control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null)
-            .Invoke(control, new object[] { e ?? EventArgs.Empty }));
+        control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null)
+            .Invoke(control, new object[] { e ?? EventArgs.Empty });
     }
 
     public void Click(object control) { Raise(control, "OnClick"); }
@@ -137,7 +133,7 @@ public class PageHost : IDisposable
     {
         TreeView tree = node.TreeView;
         tree.SelectedNode = node;
-        Do(() => Call("treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0)));
+        Call("treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
     }
 
     public TreeNode SlaveNode(string text)
@@ -169,6 +165,7 @@ public class PageHost : IDisposable
                 Page.UpdateData(true);
             Form.Dispose();
         }
+        m_MessageBoxWatch.Dispose();
         Environment.SetEnvironmentVariable("ADS_DEVICE_IMAGE", null);
         Directory.Delete(Folder, true);
     }
