@@ -64,6 +64,15 @@ public class OnlineTests
             host.Tick();
             Assert.Equal("Test Master ONLINE", target.Text);
             Assert.True(host.SlaveNode("Slave 1").NodeFont.Bold);
+
+            // The terminal goes away and comes back with the same lists.
+            System.IO.File.Move(host.ImagePath, host.ImagePath + ".away");
+            host.Tick();
+            Assert.Equal("Test Master OFFLINE", target.Text);
+            Assert.False(host.SlaveNode("Slave 1").ContextMenuStrip.Items[0].Enabled);
+            System.IO.File.Move(host.ImagePath + ".away", host.ImagePath);
+            host.Raise(target, "OnDoubleClick");
+            host.Tick();
             Assert.True(host.SlaveNode("Slave 1").ContextMenuStrip.Items[0].Enabled);
         }
     }
