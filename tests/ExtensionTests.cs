@@ -41,7 +41,7 @@ public class ExtensionTests
             Assert.Equal("True", handedBack.SelectSingleNode("/TreeItem/Xml/PrivalixAsiPlugIn/DialogSettings/SlaveViewOption").InnerText);
             Assert.Null(handedBack.SelectSingleNode("//ProcessData"));
             Assert.False(host.Get<TcAdsClient>("m_AdsClient").IsConnected);
-            Assert.False(host.Page.Get_TimerEnabled());
+            Assert.False(host.Get<System.Windows.Forms.Timer>("timer1").Enabled);
         }
     }
 

@@ -11,11 +11,6 @@ public class InitTests
             Boxes.InitCmd(0x8000 + n * 16, (n == 5 ? "0530" + "0a01020304" : n.ToString("x2") + "1000000000000f") + "0b0c0d0e07")));
     }
 
-    static ExtensionPP.T_AsiSlaveSettings Settings(PageHost host, int tag)
-    {
-        return ((ExtensionPP.T_SlaveCompactData[])PageHost.Field(host.Page, "m_SlaveData"))[tag].SlaveSettings;
-    }
-
     [Fact]
     public void InitReadsTargetAddressControlPdosAndStartUpSettings()
     {
@@ -31,7 +26,7 @@ public class InitTests
             Assert.Equal(300, PageHost.Field(pdos[3], "Port"));
             Assert.Equal("Task^Outputs^bVar", PageHost.Field(pdos[2], "sLinkedWith"));
             Assert.True(string.IsNullOrEmpty((string)PageHost.Field(pdos[3], "sLinkedWith")));
-            ExtensionPP.T_AsiSlaveSettings a5 = Settings(host, 5), b5 = Settings(host, 37);
+            ExtensionPP.T_AsiSlaveSettings a5 = host.Settings(5), b5 = host.Settings(37);
             Assert.Equal(ExtensionPP.E_DataSource.StartUp, a5.DataSource);
             Assert.Equal(new uint[] { 10, 1, 2, 3, 4 }, a5.Data_A);
             Assert.Equal(0x1005u, a5.ASI_Address);
@@ -47,8 +42,8 @@ public class InitTests
     {
         using (PageHost host = new PageHost(Boxes.Make(StartUp(4)), null).Init())
         {
-            Assert.Equal(ExtensionPP.E_DataSource.StartUp, Settings(host, 4).DataSource);
-            Assert.Equal(ExtensionPP.E_DataSource.Default, Settings(host, 5).DataSource);
+            Assert.Equal(ExtensionPP.E_DataSource.StartUp, host.Settings(4).DataSource);
+            Assert.Equal(ExtensionPP.E_DataSource.Default, host.Settings(5).DataSource);
             Assert.False(host.Get<Button>("button_LoadFromStartUp").Enabled);
             Assert.True(host.Get<Button>("button_SettingsToStartUp").Enabled);
         }
@@ -67,9 +62,9 @@ public class InitTests
         }
         using (PageHost host = new PageHost(box, null).Init())
         {
-            Assert.Equal(ExtensionPP.E_DataSource.ManualModified, Settings(host, 5).DataSource);
-            Assert.Equal(9u, Settings(host, 5).Data_A[2]);
-            Assert.Equal(ExtensionPP.E_DataSource.StartUp, Settings(host, 4).DataSource);
+            Assert.Equal(ExtensionPP.E_DataSource.ManualModified, host.Settings(5).DataSource);
+            Assert.Equal(9u, host.Settings(5).Data_A[2]);
+            Assert.Equal(ExtensionPP.E_DataSource.StartUp, host.Settings(4).DataSource);
             Assert.True(host.Get<Button>("button_LoadFromStartUp").Enabled);
         }
     }

@@ -17,7 +17,7 @@ public class OnlineTests
         {
             Assert.False(host.Get<CheckBox>("checkBox_SlaveViewOption").Checked);
             Assert.True(host.Get<CheckBox>("checkBox_AutoBootInProtMode").Checked);
-            Assert.True(host.Page.Get_TimerEnabled());
+            Assert.True(host.Get<System.Windows.Forms.Timer>("timer1").Enabled);
             Assert.Equal("Test Master ONLINE", host.Get<ToolStripStatusLabel>("toolStripStatusLabel_TargetStatus").Text);
             Assert.Equal(63, SlaveNodes(host));
             Assert.True(host.SlaveNode("Slave 7").NodeFont.Bold);

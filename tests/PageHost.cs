@@ -103,6 +103,8 @@ public class PageHost : IDisposable
 
     public T Get<T>(string name) { return (T)Field(Page, name); }
 
+    public ExtensionPP.T_AsiSlaveSettings Settings(int tag) { return Get<ExtensionPP.T_SlaveCompactData[]>("m_SlaveData")[tag].SlaveSettings; }
+
     public object Call(string method, params object[] args)
     {
         return typeof(ExtensionPP).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Page, args);
@@ -161,21 +163,13 @@ public class PageHost : IDisposable
     {
         if (Form != null)
         {
-            if (Page.Get_TimerEnabled())
+            if (Get<Timer>("timer1").Enabled)
                 Page.UpdateData(true);
             Form.Dispose();
         }
         m_MessageBoxWatch.Dispose();
         Environment.SetEnvironmentVariable("ADS_DEVICE_IMAGE", null);
         Directory.Delete(Folder, true);
-    }
-}
-
-static class PageExtensions
-{
-    public static bool Get_TimerEnabled(this ExtensionPP page)
-    {
-        return ((Timer)PageHost.Field(page, "timer1")).Enabled;
     }
 }
 
