@@ -189,8 +189,8 @@ namespace AsiExtensionCtrl
 		// cyclically updated
 		private void CyclicUpdateAsiTerminalDataView()
 		{
-			// The cyclic path redraws only the parts whose changed flags are set. The LDS flag
-			// gates every list choice, not just LDS.
+			// The cyclic path redraws only the parts whose changed flags are set. LAS and LPS have
+			// their own flags; the LDS flag gates the other lists.
 			if (m_bAdsTerminalOnline && (m_bManualOffline == false))
 			{
 				groupBox_Status.Enabled = true;
@@ -204,13 +204,13 @@ namespace AsiExtensionCtrl
 						}
 						break;
 					case 1:
-						if (m_bLDS_StatusChanged)
+						if (m_bLAS_StatusChanged)
 						{
 							UpdateListView(ref m_arrLAS);
 						}
 						break;
 					case 2:
-						if (m_bLDS_StatusChanged)
+						if (m_bLPS_StatusChanged)
 						{
 							UpdateListView(ref m_arrLPS);
 						}
@@ -674,7 +674,7 @@ namespace AsiExtensionCtrl
 				}
 				else if (m_SlaveData[SlaveTag].AnalogPdoMapping == ASI_Analog_PDO_Config.ASI_ANALOG_OUT && (m_SlaveData[SlaveTag].IO_Config & ASI_Slave_IO_Config.ASI_ANALOG_OUT) == 0)
 				{
-					System.Windows.Forms.MessageBox.Show("Analog IN PDO found, but Slave is Analog-IN! Please check!", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					System.Windows.Forms.MessageBox.Show("Analog OUT PDO found, but Slave is Analog-IN! Please check!", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 			else

@@ -210,9 +210,8 @@ namespace AsiExtensionCtrl
                 // Bit 0x0080 of a settings word is the per-word activation flag; the flag is set
                 // when source and destination disagree on it.
                 SC_Activating[i] = !((SrcData[i] & 0x0080) == (DestData[i] & 0x0080));
-                // Each bit of SC_Activating is decided per word, but SC_Value always compares only
-                // word 0's low nibble, so every element of SC_Value gets the same result.
-                SC_Value[i] = !(DataFilter(SrcData[0], 0x000F) == DataFilter(DestData[0], 0x000F));
+                // SC_Value compares each word's low nibble.
+                SC_Value[i] = !(DataFilter(SrcData[i], 0x000F) == DataFilter(DestData[i], 0x000F));
             }
         }
         #endregion

@@ -707,7 +707,7 @@ namespace AsiExtensionCtrl
                     {
                         // Parse errors in the hex text are reported here and end the handler
                         // before anything is sent.
-                        aMailData = StringToByteArray(textBox_StringCmdData.Text, ' ', false);
+                        aMailData = StringToByteArray(textBox_StringCmdData.Text, ' ', true);
                         nError = DoWriteStringParameter(int.Parse(textBox_StringCmdAddr.Tag.ToString()), aMailData, out nCmdError);
                     }
                     catch (Exception exc)
@@ -931,10 +931,8 @@ namespace AsiExtensionCtrl
                             m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Activating_B[n] = true;
                         }
 
-                        // Standard is always true here, so the 0x1000 flag is set for both A and B
-                        // slaves.
                         Projected(checkBox_SlaveSettingsActive.Checked, (uint)m_nSelectedSlaveTag,
-                            ref m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.ASI_Address, true);
+                            ref m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.ASI_Address, m_nSelectedSlaveTag < ASI_SLAVE_RANGE_A);
 
                         toStoreToStartUpToolStripMenuItem.Enabled = true;
                         button_SettingsToStartUp.Enabled = true;

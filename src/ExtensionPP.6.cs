@@ -272,7 +272,7 @@ namespace AsiExtensionCtrl
                         }
                         m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Value_B[nTag] = true;
                     }
-                    Projected(checkBox_SlaveSettingsActive.Checked, (UInt32)m_nSelectedSlaveTag, ref m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.ASI_Address, true);
+                    Projected(checkBox_SlaveSettingsActive.Checked, (UInt32)m_nSelectedSlaveTag, ref m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.ASI_Address, m_nSelectedSlaveTag < ASI_SLAVE_RANGE_A);
                     toStoreToStartUpToolStripMenuItem.Enabled = true;
                     button_SettingsToStartUp.Enabled = true;
                     m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Valid = true;

@@ -319,6 +319,8 @@ namespace AsiExtensionCtrl
                     SlaveProcessDataControl2 lamp = new SlaveProcessDataControl2();
                     lamp.Tag = nTag.ToString();
                     lamp.SlaveAddrText = SlaveNodeAddress(nTag);
+                    lamp.MaxAnalogValue = 65535;
+                    lamp.MinAnalogValue = 0;
                     lamp.ContextMenuStrip = NewContextStrip(nTag);
                     lamp.Click += new System.EventHandler(this.AsiSlaveStatePanel_Click);
                     lamp.MouseEnter += new System.EventHandler(this.slaveProcessDataControl_Slave0_MouseEnter);

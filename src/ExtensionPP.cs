@@ -343,7 +343,7 @@ namespace AsiExtensionCtrl
                                 else
                                     if (i < (int)node.Tag)
                                 {
-                                    if (!isValidSlave)
+                                    if (isValidSlave || ShowAll)
                                     {
                                         AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                    (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
@@ -364,7 +364,7 @@ namespace AsiExtensionCtrl
                             }
                             // No existing node had a higher tag, so the new node is appended at
                             // the end. This keeps the ascending order.
-                            if ((!NodeIsManipulated) && (!isValidSlave))
+                            if ((!NodeIsManipulated) && (isValidSlave || ShowAll))
                             {
                                 AddNode(ref RootNode, -1, i, (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
                             }
@@ -418,7 +418,7 @@ namespace AsiExtensionCtrl
                                 else
                                     if (i < (int)node.Tag)
                                     {
-                                        if (!isValidSlave)
+                                        if (isValidSlave || ShowAll)
                                         {
                                             AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                        isValidSlave && ShowAll && !Offline,isValidSlave && !Offline);
@@ -437,7 +437,7 @@ namespace AsiExtensionCtrl
                                         break;
                                     }
                             }
-                            if (!NodeIsManipulated && (!isValidSlave))
+                            if (!NodeIsManipulated && (isValidSlave || ShowAll))
                             {
                                 AddNode(ref RootNode, -1, i, isValidSlave && ShowAll && !Offline,
                                                            isValidSlave && !Offline);
