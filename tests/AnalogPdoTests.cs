@@ -50,6 +50,11 @@ public class AnalogPdoTests
             Assert.Equal(new[] { "ProcessData of all detected slaves may be changed!" }, host.Messages);
             Assert.Equal("3", Sm(host, "TxPdo[Index='#x1a05']"));
             Assert.Equal("2", Sm(host, "RxPdo[Index='#x1606']"));
+
+            // Slave 6 turns out to be an analog input while its OUT PDO is mapped.
+            host.Image().Coe(0x9060, 1, 7, 3, 15, 13, 15, 0, 0, 0, 0, 0).Save(host.ImagePath);
+            host.ShowSlave("Slave 6", 0);
+            Assert.Equal("Analog OUT PDO found, but Slave is Analog-IN! Please check!", host.Messages[host.Messages.Count - 1]);
         }
     }
 }

@@ -83,9 +83,9 @@ public class CommandTests
             Assert.Equal("41 42 43", host.Get<TextBox>("textBox_StringCmdData").Text);
 
             host.Get<ComboBox>("comboBox_StringCmdCommand").SelectedIndex = 0;
-            host.Get<TextBox>("textBox_StringCmdData").Text = "1 2 0x10";
+            host.Get<TextBox>("textBox_StringCmdData").Text = "10 2A";
             host.Click(start);
-            Assert.Equal(new byte[] { 0x0A, 7, 3, 1, 2, 16 }, host.Image().Coe(0xFB00, 1));
+            Assert.Equal(new byte[] { 0x0A, 7, 2, 0x10, 0x2A }, host.Image().Coe(0xFB00, 1));
             host.Tick();
 
             host.Image().Coe(0xFB00, 2, 0x21).Save(host.ImagePath);

@@ -39,6 +39,10 @@ public class OnlineTests
             host.Image().Coe(0xF101, 1, DeviceImage.Bits(1, 5, 6, 7, 33)).Coe(0xF103, 1, DeviceImage.Bits(1, 5, 6, 7, 33)).Save(host.ImagePath);
             host.Tick();
             Assert.Equal(5, SlaveNodes(host));
+            host.Image().Coe(0xF101, 1, DeviceImage.Bits(1, 4, 5, 6, 7, 33, 34)).Save(host.ImagePath);
+            host.Tick();
+            Assert.Equal(new[] { "Slave 1", "Slave 4", "Slave 5", "Slave 6", "Slave 7", "Slave 1B", "Slave 2B" },
+                host.Get<TreeView>("treeView1").Nodes[2].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
     }
 

@@ -60,6 +60,7 @@ public class OverviewTests
             Assert.Equal(SlaveProcessDataControl2.StateColors.RED, b1.Output2State);
             Assert.Equal(SlaveProcessDataControl2.IO_Type.ANALOG_IN, ai5.IoType);
             Assert.Equal(new[] { 10000, 5000, 1000, 5 }, new[] { ai5.AnalogValue1, ai5.AnalogValue2, ai5.AnalogValue3, ai5.AnalogValue4 });
+            Assert.Equal(10000, ((ProgressBar)PageHost.Field(ai5, "progressBar_Analog1")).Value);
             Assert.Equal(SlaveProcessDataControl2.IO_Type.ANALOG_OUT, ao6.IoType);
             Assert.Equal(2000, ao6.AnalogValue1);
 

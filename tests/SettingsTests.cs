@@ -40,6 +40,17 @@ public class SettingsTests
             host.Click(host.Get<ToolStripMenuItem>("pasteSettingsToolStripMenuItem"));
             Assert.Equal(host.Settings(5).Data_A, host.Settings(6).Data_A);
             Assert.Equal("132", host.Box().SelectSingleNode("/TreeItem/Xml/PrivalixAsiPlugIn/SlaveSettings/*/*[7]/Data_A/*[2]").InnerText);
+
+            // On a B slave: only the word that differs is marked, and its active flag is the B one.
+            host.ShowSlave("Slave 1B", 5);
+            host.Click(host.Get<ToolStripMenuItem>("pasteSettingsToolStripMenuItem"));
+            Assert.Equal(Color.Red, host.Get<TextBox>("textBox_SettIdCode").ForeColor);
+            Assert.NotEqual(Color.Red, host.Get<TextBox>("textBox_SettIoConfig").ForeColor);
+            CheckBox active = host.Get<CheckBox>("checkBox_SlaveSettingsActive");
+            active.Checked = true;
+            host.Get<TextBox>("textBox_SettExtIdCode1").Text = "5";
+            Assert.True(active.Checked);
+            Assert.Equal(0x2000u, host.Settings(33).ASI_Address & 0x3000);
         }
     }
 

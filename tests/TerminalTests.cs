@@ -24,6 +24,11 @@ public class TerminalTests
             Assert.False(host.Get<CheckBox>("checkBox_PowerFail").Checked);
             Assert.Equal("1", host.Get<TextBox>("textBox_ASI_Phase").Text);
             Assert.NotEqual("", host.Get<TextBox>("textBox_ExtensionDllVersion").Text);
+            host.Select(host.Get<ComboBox>("comboBox_TD_SelList"), 1);
+            Assert.Equal("True", list.Items[5].SubItems[1].Text);
+            host.Image().Coe(0xF102, 1, DeviceImage.Bits(1, 6, 7, 33)).Save(host.ImagePath);
+            host.Tick();
+            Assert.Equal("False", list.Items[5].SubItems[1].Text);
             host.Select(host.Get<ComboBox>("comboBox_TD_SelList"), 4);
             Assert.Equal("True", list.Items[7].SubItems[1].Text);
             Assert.Equal("False", list.Items[5].SubItems[1].Text);
