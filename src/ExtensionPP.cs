@@ -348,16 +348,6 @@ namespace AsiExtensionCtrl
                                         AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                    (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
                                     }
-                                    else
-                                    {
-                                        if (ShowAll)
-                                        {
-                                            if (Offline)
-                                            {
-                                                AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i, false, false);
-                                            }
-                                        }
-                                    }
                                     NodeIsManipulated = true;
                                     break;
                                 }
@@ -368,17 +358,6 @@ namespace AsiExtensionCtrl
                             {
                                 AddNode(ref RootNode, -1, i, (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
                             }
-                            else
-                                if (!NodeIsManipulated)
-                                {
-                                    if (ShowAll)
-                                    {
-                                        if (Offline)
-                                        {
-                                            AddNode(ref RootNode, -1, i, false, false);
-                                        }
-                                    }
-                                }
                         }
                     }
                     catch
@@ -423,16 +402,6 @@ namespace AsiExtensionCtrl
                                             AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                        isValidSlave && ShowAll && !Offline,isValidSlave && !Offline);
                                         }
-                                        else
-                                            if (ShowAll)
-                                            {
-
-                                                if (Offline)
-                                                {
-                                                    AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
-                                                    false, false);
-                                                }
-                                            }
                                         NodeIsManipulated = true;
                                         break;
                                     }
@@ -441,17 +410,6 @@ namespace AsiExtensionCtrl
                             {
                                 AddNode(ref RootNode, -1, i, isValidSlave && ShowAll && !Offline,
                                                            isValidSlave && !Offline);
-                            }
-                            else
-                                if (!NodeIsManipulated)
-                            {
-                                if (ShowAll)
-                                {
-                                    if (Offline)
-                                    {
-                                        AddNode(ref RootNode, -1, i, false, false);
-                                    }
-                                }
                             }
                         }
                     }
