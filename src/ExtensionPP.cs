@@ -348,6 +348,16 @@ namespace AsiExtensionCtrl
                                         AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                    (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
                                     }
+                                    else
+                                    {
+                                        if (ShowAll)
+                                        {
+                                            if (Offline)
+                                            {
+                                                AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i, false, false);
+                                            }
+                                        }
+                                    }
                                     NodeIsManipulated = true;
                                     break;
                                 }
@@ -358,6 +368,17 @@ namespace AsiExtensionCtrl
                             {
                                 AddNode(ref RootNode, -1, i, (isValidSlave && ShowAll && !Offline), isValidSlave && !Offline);
                             }
+                            else
+                                if (!NodeIsManipulated)
+                                {
+                                    if (ShowAll)
+                                    {
+                                        if (Offline)
+                                        {
+                                            AddNode(ref RootNode, -1, i, false, false);
+                                        }
+                                    }
+                                }
                         }
                     }
                     catch
@@ -402,6 +423,16 @@ namespace AsiExtensionCtrl
                                             AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
                                                                        isValidSlave && ShowAll && !Offline,isValidSlave && !Offline);
                                         }
+                                        else
+                                            if (ShowAll)
+                                            {
+
+                                                if (Offline)
+                                                {
+                                                    AddNode(ref RootNode, RootNode.Nodes.IndexOf(node), i,
+                                                    false, false);
+                                                }
+                                            }
                                         NodeIsManipulated = true;
                                         break;
                                     }
@@ -410,6 +441,17 @@ namespace AsiExtensionCtrl
                             {
                                 AddNode(ref RootNode, -1, i, isValidSlave && ShowAll && !Offline,
                                                            isValidSlave && !Offline);
+                            }
+                            else
+                                if (!NodeIsManipulated)
+                            {
+                                if (ShowAll)
+                                {
+                                    if (Offline)
+                                    {
+                                        AddNode(ref RootNode, -1, i, false, false);
+                                    }
+                                }
                             }
                         }
                     }
