@@ -275,9 +275,11 @@ namespace AsiExtensionCtrl
         private void CopyCoeSlaveSettings(T_AsiSlaveDataEx Data, int Tag, bool Standard)
         {
             T_AsiSlaveSettings source = new T_AsiSlaveSettings();
-            Data.CopyTo(source);
-            // Each half keeps its own bits of the shared address word, as CopyA2A and CopyB2B do.
-            source.ASI_Address &= Standard ? 0x1fffu : 0x2fffu;
+            // Each half takes its own data and its own bits of the shared address word.
+            if (Standard)
+                Data.CopyA2A(source);
+            else
+                Data.CopyB2B(source);
             T_AsiSlaveSettings dest = m_SlaveData[Tag].SlaveSettings;
             if (CheckAndCopySlaveData(source, ref dest, Standard))
             {
