@@ -707,7 +707,7 @@ namespace AsiExtensionCtrl
 
 		private void UpdateSlaveBasicInfoView(int SlaveTag, T_AsiSlaveDataEx SlaveAsiData)
 		{
-			if (SlaveTag > ASI_SLAVE_RANGE_A)
+			if (SlaveTag >= ASI_SLAVE_RANGE_A)
 			{
 				textBox_SlaveProfile.Text = "S-" + SlaveAsiData.Data_B[0].ToString("X") + "." + SlaveAsiData.Data_B[1].ToString("X");
 			}

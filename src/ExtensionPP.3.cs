@@ -144,16 +144,15 @@ namespace AsiExtensionCtrl
                             {
                                 // DeleteSelf on an attribute navigator removes only the Sm
                                 // attribute, which unmaps the PDO but keeps the PDO node itself.
-                                // Because only IN or OUT is matched here, an ASI_ANALOG_IN_OUT
-                                // request leaves both PDOs unmapped.
-                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN)
+                                // An ASI_ANALOG_IN_OUT request maps both PDOs.
+                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN || AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN_OUT)
                                     nodeIter.Current.SetValue("3");
                                 else
                                     nodeIter.Current.DeleteSelf();
                             }
                             else
                             {
-                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN)
+                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN || AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN_OUT)
                                     nodeIter.Current.CreateAttribute("", "Sm", "", "3");
                             }
                         }
@@ -177,14 +176,14 @@ namespace AsiExtensionCtrl
                         {
                             if (nodeIter.Current.MoveToAttribute("Sm", String.Empty) == true)
                             {
-                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_OUT)
+                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_OUT || AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN_OUT)
                                     nodeIter.Current.SetValue("2");
                                 else
                                     nodeIter.Current.DeleteSelf();
                             }
                             else
                             {
-                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_OUT)
+                                if (AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_OUT || AnalogPdo == ASI_Analog_PDO_Config.ASI_ANALOG_IN_OUT)
                                     nodeIter.Current.CreateAttribute("", "Sm", "", "2");
                             }
                         }
@@ -405,14 +404,15 @@ namespace AsiExtensionCtrl
         /// </summary>
         private int ExtractAllSlaveSettingsFromStartUp(XmlDocument doc)
         {
+            int nRetCode = 0;
             try
             {
                 XPathNavigator nav = doc.CreateNavigator();
                 XPathNodeIterator nodeIter;
                 int InitCmdIdx;
 
-                // Each entry fills both the A slave and its B partner. The loop stops at the first
-                // missing entry with -3, so later slaves are left unread.
+                // Each entry fills both the A slave and its B partner. A missing entry is skipped,
+                // so later slaves are still read, and gives -3 at the end.
                 for (int SlaveTag = 1; SlaveTag < ASI_SLAVE_RANGE_A; SlaveTag ++)
                 {
                     InitCmdIdx = 0x8000 + SlaveTag * 16;
@@ -446,7 +446,7 @@ namespace AsiExtensionCtrl
                             return -2;
                     }
                     else
-                        return -3;
+                        nRetCode = -3;
                 }
             }
             catch(Exception e)
@@ -455,7 +455,7 @@ namespace AsiExtensionCtrl
                 return -4;
             }
 
-            return 0;
+            return nRetCode;
         }
 
         private int ProduceAllSlaveSettingsFromStartUp()
@@ -683,13 +683,14 @@ namespace AsiExtensionCtrl
                         // within 0x2fff.
                         SlaveSettings.ASI_Address = m_SlaveData[SlaveTag].SlaveSettings.ASI_Address | m_SlaveData[(SlaveTag + ASI_SLAVE_RANGE_A)].SlaveSettings.ASI_Address;
                         m_SlaveData[SlaveTag].SlaveSettings.Data_A.CopyTo(SlaveSettings.Data_A, 0);
+                        m_SlaveData[SlaveTag + ASI_SLAVE_RANGE_A].SlaveSettings.Data_B.CopyTo(SlaveSettings.Data_B, 0);
                     }
                     else if (SlaveTag > ASI_SLAVE_RANGE_A)
                     {
-                        // The B-side counterpart of the merge above. Only Data_B is copied here,
-                        // so the Data_A bytes of this entry are written as zeros and overwrite
-                        // whatever the paired A slave had stored.
+                        // The B-side counterpart of the merge above; the paired A slave's Data_A
+                        // is written with it, so the shared entry keeps both halves.
                         SlaveSettings.ASI_Address = m_SlaveData[SlaveTag].SlaveSettings.ASI_Address | m_SlaveData[(SlaveTag - ASI_SLAVE_RANGE_A)].SlaveSettings.ASI_Address;
+                        m_SlaveData[SlaveTag - ASI_SLAVE_RANGE_A].SlaveSettings.Data_A.CopyTo(SlaveSettings.Data_A, 0);
                         m_SlaveData[SlaveTag].SlaveSettings.Data_B.CopyTo(SlaveSettings.Data_B, 0);
                     }
 

@@ -147,6 +147,8 @@ namespace AsiExtensionCtrl
                     ProduceXmlDoc(false);
                     ProduceAsiControlFromStartUp(ref arrValues);
                     DialogSettingsFromXmlExt(m_XmlDoc);
+                    // Cleared for a second load, when the flag is still set from the first.
+                    m_bInitialized = false;
                     SetGuiCheckboxAsiControl(arrValues);
                     // m_bInitialized is set only after SetGuiCheckboxAsiControl has restored the
                     // checkboxes. The auto-boot handlers write a startup entry only when this flag

@@ -823,7 +823,7 @@ namespace AsiExtensionCtrl
         {
             if (!m_SlaveData[SlaveTag].Detected)
             {
-                for (int i = 1; i < 5; i++)
+                for (int i = 0; i < 4; i++)
                 {
                     PDControl.SetInputStateColor(i, false);
                     PDControl.SetOutputStateColor(i, false);

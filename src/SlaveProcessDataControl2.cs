@@ -46,6 +46,7 @@ namespace AsiExtensionCtrl
 
         private void SetSlaveAddrText()
         {
+            Font oldFont = label_SlaveAddress.Font;
             switch (SlaveStateColor)
             {
                 case StateColors.GRAY:
@@ -57,6 +58,8 @@ namespace AsiExtensionCtrl
                     label_SlaveAddress.Font = new Font(label_SlaveAddress.Font, FontStyle.Bold);
                     break;
             }
+            // The replaced font belongs to this label alone, so it is released here.
+            oldFont.Dispose();
 
         }
 
@@ -341,20 +344,20 @@ namespace AsiExtensionCtrl
         {
             get
             {
-                // Returns the bar span, not the stored maximum. With limits -100..100 this reads
-                // 200.
+                // Returns the bar maximum, not the stored one: with a minimum of zero or below it
+                // is the span, so limits -100..100 read 200.
                 return progressBar_Analog1.Maximum;
             }
             set
             {
                 // A maximum not above the current minimum is ignored, but the bars are still
-                // rebuilt from the stored limits. The span is recalculated only here, so it
-                // reflects the minimum in effect at this call.
+                // rebuilt from the stored limits. A bar runs from a positive minimum to the
+                // maximum, else from 0 over the span, as the AnalogValue setters place the value.
                 if (value > _AnalogMinimum)
                     _AnalogMaximum = value;
 
                 //Auch nachfolgende Bars anpassen:
-                progressBar_Analog1.Maximum = _AnalogMaximum - _AnalogMinimum;
+                progressBar_Analog1.Maximum = (_AnalogMinimum > 0) ? _AnalogMaximum : _AnalogMaximum - _AnalogMinimum;
                 progressBar_Analog2.Maximum = progressBar_Analog1.Maximum;
                 progressBar_Analog3.Maximum = progressBar_Analog1.Maximum;
                 progressBar_Analog4.Maximum = progressBar_Analog1.Maximum;
@@ -386,6 +389,8 @@ namespace AsiExtensionCtrl
                 progressBar_Analog2.Minimum = progressBar_Analog1.Minimum;
                 progressBar_Analog3.Minimum = progressBar_Analog1.Minimum;
                 progressBar_Analog4.Minimum = progressBar_Analog1.Minimum;
+                // The bars' maximum depends on the minimum too, so it is rebuilt as well.
+                MaxAnalogValue = _AnalogMaximum;
             }
         }
 

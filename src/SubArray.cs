@@ -30,6 +30,9 @@ namespace AsiExtensionCtrl
         /// </summary>
         public static void Remove<T>(ref T[] array, long position)
         {
+            // An empty array has no last index, so every position is past it.
+            if (array.LongLength == 0)
+                return;
             T[] newarray = new T[array.LongLength - 1];
 
             // Removing the last element keeps the first Length-1 elements.

@@ -60,6 +60,22 @@ public class HelperTests
         Assert.Equal(150, ((System.Windows.Forms.ProgressBar)PageHost.Field(lamp, "progressBar_Analog2")).Value);
         Assert.Equal(0, ((System.Windows.Forms.ProgressBar)PageHost.Field(lamp, "progressBar_Analog3")).Value);
 
+        // A negative minimum set after the maximum widens the bars to the span.
+        lamp = new SlaveProcessDataControl2();
+        lamp.MaxAnalogValue = 100;
+        lamp.MinAnalogValue = -100;
+        lamp.AnalogValue1 = 150;
+        Assert.Equal(200, lamp.MaxAnalogValue);
+        Assert.Equal(200, ((System.Windows.Forms.ProgressBar)PageHost.Field(lamp, "progressBar_Analog1")).Value);
+        // With a positive minimum the bars run from the minimum to the maximum, also when the
+        // maximum is raised afterwards.
+        lamp.MaxAnalogValue = 250;
+        lamp.MinAnalogValue = 100;
+        lamp.MaxAnalogValue = 300;
+        lamp.AnalogValue4 = 250;
+        Assert.Equal(100, lamp.MinAnalogValue);
+        Assert.Equal(250, ((System.Windows.Forms.ProgressBar)PageHost.Field(lamp, "progressBar_Analog4")).Value);
+
         lamp.IoType = SlaveProcessDataControl2.IO_Type.DIGITAL;
         lamp.SetInputStateColor(3, true);
         lamp.SetOutputStateColor(0, true);

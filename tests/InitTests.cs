@@ -38,12 +38,14 @@ public class InitTests
     }
 
     [Fact]
-    public void MissingStartUpEntryStopsTheLoadThere()
+    public void MissingStartUpEntryIsSkipped()
     {
-        using (PageHost host = new PageHost(Boxes.Make(StartUp(4)), null).Init())
+        using (PageHost host = new PageHost(Boxes.Make(StartUp(4) + Boxes.InitCmd(0x8060, "0610030000000f0000000000")), null).Init())
         {
             Assert.Equal(ExtensionPP.E_DataSource.StartUp, host.Settings(4).DataSource);
             Assert.Equal(ExtensionPP.E_DataSource.Default, host.Settings(5).DataSource);
+            Assert.Equal(ExtensionPP.E_DataSource.StartUp, host.Settings(6).DataSource);
+            Assert.Equal(new uint[] { 3, 0, 0, 0, 15 }, host.Settings(6).Data_A);
             Assert.False(host.Get<Button>("button_LoadFromStartUp").Enabled);
             Assert.True(host.Get<Button>("button_SettingsToStartUp").Enabled);
         }
