@@ -229,7 +229,7 @@ namespace AsiExtensionCtrl
 
         private int ReadAsiSlaveDiagData(int Tag, out T_AsiSlaveDataEx Data)
         {
-            return ReadSlaveObject(COE_SLAVE_DIAG_DATA, Tag, 0, (int)ASI_ByteSizesOn.FFInterfaceSlave, out Data);
+            return ReadSlaveObject(COE_SLAVE_DIAG_DATA, Tag, 0, SLAVE_DIAG_DATA_COUNT, out Data);
         }
 
         private int ReadAsiSettingsFromCoE(int Tag, out T_AsiSlaveDataEx Data)

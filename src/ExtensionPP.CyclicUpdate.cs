@@ -105,28 +105,28 @@ namespace AsiExtensionCtrl
 
                         if (groupBox_SlaveDiagData.Visible)
                         {
-                            T_AsiSlaveDataEx SlaveDataEx = new T_AsiSlaveDataEx(0, (int)ASI_ByteSizesOn.FFInterfaceSlave);
+                            T_AsiSlaveDataEx SlaveDataEx = new T_AsiSlaveDataEx(0, SLAVE_DIAG_DATA_COUNT);
                             ReadAsiSlaveDiagData(m_nSelectedSlaveTag, out SlaveDataEx);
                             UpdateSlaveDiagDataView(m_nSelectedSlaveTag, SlaveDataEx, checkBox_Hex.Checked);
                         }
                     }
 
-                    //Main Master Stop
-                    if (string.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Stop].sLinkedWith))
+                    // Reset the Go Protected Mode pulse
+                    if (string.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].sLinkedWith))
                     {
-                        if (m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Stop].Valid && m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Stop].Value)
+                        if (m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].Valid && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].Value)
                         {
-                            WriteControlPdo(m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Stop], false);
+                            WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode], false);
                         }
                     }
 
 
-                    //Main Master Reconfig
-                    if (string.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Reconfig].sLinkedWith))
+                    // Reset the Go Configuration Mode pulse
+                    if (string.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].sLinkedWith))
                     {
-                        if (m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Reconfig].Valid && m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Reconfig].Value)
+                        if (m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].Valid && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].Value)
                         {
-                            WriteControlPdo(m_arrAdsPdoAddress[(int)E_MasterCtrlPdo.Reconfig], false);
+                            WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode], false);
                         }
                     }
 

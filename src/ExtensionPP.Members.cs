@@ -193,6 +193,8 @@ namespace AsiExtensionCtrl
         private const int ASI_SLAVE_RANGE_A = 32;
         // The low nibble holds a slave setting's value.
         private const int SLAVE_SETTINGS_DATA_FILTER = 0x0F;
+        // Number of values per half of a slave's diag data.
+        private const int SLAVE_DIAG_DATA_COUNT = 9;
         #endregion
 
         #region Members
@@ -243,7 +245,7 @@ namespace AsiExtensionCtrl
 
         #region Enums
         // The five control PDOs of m_arrAdsPdoAddress and m_arrASI_Control; the control check boxes
-        // carry Tags 0-2.
+        // carry Tags 0-2. The two mode bits are pulses, reset by the next cyclic pass.
         private enum AsiExtensionControlBit : int
         {
             AutoProgrammingEna = 0,
@@ -251,22 +253,6 @@ namespace AsiExtensionCtrl
             DataExchangeActive = 2,
             GoProtectedMode = 3,
             GoConfigMode = 4,
-        }
-
-        // Same bits: SetConfig is what Go Protected Mode writes, SetProtected what Go Configuration
-        // Mode writes.
-        private enum E_AsiControl : int
-        {
-            ProtectedDataExchange = AsiExtensionControlBit.DataExchangeActive,
-            SetConfig = AsiExtensionControlBit.GoProtectedMode,
-            SetProtected = AsiExtensionControlBit.GoConfigMode,
-        }
-
-        // The two mode bits are pulses, reset by the next cyclic pass.
-        private enum E_MasterCtrlPdo : int
-        {
-            Stop = AsiExtensionControlBit.GoProtectedMode,
-            Reconfig = AsiExtensionControlBit.GoConfigMode,
         }
 
         // The nine status flags in UpdateAsiStatusView's order.
@@ -279,12 +265,6 @@ namespace AsiExtensionCtrl
             DataExchangeActive = 7,
         }
 
-        private enum E_AsiStatus : int
-        {
-            SetConfigAcknowledge = E_AsiExtension_Status.ProtectedMode,
-            BusOnline = E_AsiExtension_Status.DataExchangeActive,
-        }
-
         // The Tags of the slave settings text boxes.
         private enum E_SlaveSettingsDataRef : int
         {
@@ -293,12 +273,6 @@ namespace AsiExtensionCtrl
             ExtIDCode1 = 2,
             ExtIDCode2 = 3,
             AsiAddress = 4,
-        }
-
-        // Number of values per half of a slave's diag data.
-        private enum ASI_ByteSizesOn : int
-        {
-            FFInterfaceSlave = 9,
         }
         #endregion
 

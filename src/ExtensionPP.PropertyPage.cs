@@ -66,7 +66,7 @@ namespace AsiExtensionCtrl
                             }
                         }
                     }
-                    // Five entries, indexed by E_AsiControl, matching the five control checkboxes
+                    // Five entries, indexed by AsiExtensionControlBit, matching the five control checkboxes
                     // (bool[5] elsewhere).
                     m_arrAdsPdoAddress = new T_AdsPdoAddress[5];
                     GetAsiControlRxPdoAdresses(xNav);
@@ -370,45 +370,45 @@ namespace AsiExtensionCtrl
         private void toolStripStatusLabel_AsiMode_Click(object sender, EventArgs e)
         {
             // No mode change is written while either control PDO is linked to another variable.
-            if (!m_bManualOffline && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig].sLinkedWith) && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected].sLinkedWith))
+            if (!m_bManualOffline && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].sLinkedWith) && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].sLinkedWith))
             {
-                // The two conditions below test SetConfigAcknowledge with opposite values and use
-                // status read before this click, so one click writes at most one control bit. The
-                // first click requests SetConfig; a later click, once the acknowledge is seen,
-                // requests SetProtected. Both need the bus offline.
-                if (m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig].Valid && !m_arrASI_Control[(int)E_AsiControl.SetConfig] && !m_arrASI_Status[(int)E_AsiStatus.BusOnline] && !m_arrASI_Status[(int)E_AsiStatus.SetConfigAcknowledge])
+                // The two conditions below test the protected-mode status with opposite values and
+                // use status read before this click, so one click writes at most one control bit.
+                // The first click requests Go Protected Mode; a later click, once protected mode is
+                // seen, requests Go Configuration Mode. Both need data exchange inactive.
+                if (m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].Valid && !m_arrASI_Control[(int)AsiExtensionControlBit.GoProtectedMode] && !m_arrASI_Status[(int)E_AsiExtension_Status.DataExchangeActive] && !m_arrASI_Status[(int)E_AsiExtension_Status.ProtectedMode])
                 {
-                    WriteControlPdo(m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig], true);
+                    WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode], true);
                 }
-                if (m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected].Valid && !m_arrASI_Control[(int)E_AsiControl.SetProtected] && m_arrASI_Status[(int)E_AsiStatus.SetConfigAcknowledge] && !m_arrASI_Status[(int)E_AsiStatus.BusOnline])
+                if (m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].Valid && !m_arrASI_Control[(int)AsiExtensionControlBit.GoConfigMode] && m_arrASI_Status[(int)E_AsiExtension_Status.ProtectedMode] && !m_arrASI_Status[(int)E_AsiExtension_Status.DataExchangeActive])
                 {
-                    WriteControlPdo(m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected], true);
+                    WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode], true);
                 }
             }
         }
 
         private void button_GoProtectedMode_Click(object sender, EventArgs e)
         {
-            if (!m_bManualOffline && m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig].Valid && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig].sLinkedWith))
+            if (!m_bManualOffline && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].Valid && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].sLinkedWith))
             {
-                WriteControlPdo(m_arrAdsPdoAddress[(int)E_AsiControl.SetConfig], true);
+                WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode], true);
             }
         }
 
         private void button_GoConfigMode_Click(object sender, EventArgs e)
         {
-            if (!m_bManualOffline && m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected].Valid && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected].sLinkedWith))
+            if (!m_bManualOffline && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].Valid && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].sLinkedWith))
             {
-                WriteControlPdo(m_arrAdsPdoAddress[(int)E_AsiControl.SetProtected], true);
+                WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode], true);
             }
         }
 
         private void toolStripStatusLabel_DataExchange_Click(object sender, EventArgs e)
         {
-            if (!m_bManualOffline && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)E_AsiControl.ProtectedDataExchange].sLinkedWith))
+            if (!m_bManualOffline && String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.DataExchangeActive].sLinkedWith))
             {
                 // Toggles relative to the last value read for the PDO, not the checkbox state.
-                WriteControlPdo(m_arrAdsPdoAddress[(int)E_AsiControl.ProtectedDataExchange], !m_arrAdsPdoAddress[(int)E_AsiControl.ProtectedDataExchange].Value);
+                WriteControlPdo(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.DataExchangeActive], !m_arrAdsPdoAddress[(int)AsiExtensionControlBit.DataExchangeActive].Value);
             }
         }
 

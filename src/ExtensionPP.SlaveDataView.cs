@@ -472,7 +472,7 @@ namespace AsiExtensionCtrl
                     }
 
                     // diagnosis
-                    T_AsiSlaveDataEx	DiagData = new T_AsiSlaveDataEx(0, 9);
+                    T_AsiSlaveDataEx	DiagData = new T_AsiSlaveDataEx(0, SLAVE_DIAG_DATA_COUNT);
                     if (m_bAdsTerminalOnline && !m_bManualOffline)
                         ReadAsiSlaveDiagData(SlaveTag, out DiagData);
                     UpdateSlaveDiagDataView(SlaveTag, DiagData, checkBox_Hex.Checked);
@@ -585,7 +585,7 @@ namespace AsiExtensionCtrl
                             Point locDiagHexCheckBox = new Point(8, groupBox_SlaveDiagData.Location.Y + groupBox_SlaveDiagData.Size.Height + 7);
                             checkBox_Hex.Location = locDiagHexCheckBox;
                             checkBox_Hex.Visible = true;
-                            T_AsiSlaveDataEx DiagData = new T_AsiSlaveDataEx(0, 9);
+                            T_AsiSlaveDataEx DiagData = new T_AsiSlaveDataEx(0, SLAVE_DIAG_DATA_COUNT);
                             if (m_bAdsTerminalOnline && !m_bManualOffline)
                                 ReadAsiSlaveDiagData(SlaveTag, out DiagData);
                             UpdateSlaveDiagDataView(SlaveTag, DiagData, checkBox_Hex.Checked);
