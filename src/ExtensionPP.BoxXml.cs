@@ -277,9 +277,9 @@ namespace AsiExtensionCtrl
                     // 0x8000. For example, A slave 3 and B slave 3 + ASI_SLAVE_RANGE_A both map to
                     // 0x8030.
                     if (SlaveTag < ASI_SLAVE_RANGE_A)
-                        InitCmdIdx = 0x8000 + SlaveTag * 16;
+                        InitCmdIdx = COE_SLAVE_SETTINGS + SlaveTag * 16;
                     else
-                        InitCmdIdx = 0x8000 + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
+                        InitCmdIdx = COE_SLAVE_SETTINGS + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
 
                     nodeIter = nav.Select("/*/EtherCAT/Slave/Mailbox/CoE/InitCmds/InitCmd[Index='" + InitCmdIdx.ToString() + "']");
                     if (nodeIter != null && nodeIter.MoveNext() == true)
@@ -338,9 +338,9 @@ namespace AsiExtensionCtrl
                     int InitCmdIdx;
 
                     if (SlaveTag < ASI_SLAVE_RANGE_A)
-                        InitCmdIdx = 0x8000 + SlaveTag * 16;
+                        InitCmdIdx = COE_SLAVE_SETTINGS + SlaveTag * 16;
                     else
-                        InitCmdIdx = 0x8000 + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
+                        InitCmdIdx = COE_SLAVE_SETTINGS + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
 
                     nodeIter = nav.Select("/*/EtherCAT/Slave/Mailbox/CoE/InitCmds/InitCmd[Index='" + InitCmdIdx.ToString() + "']");
                     if (nodeIter != null && nodeIter.MoveNext() == true)
@@ -415,7 +415,7 @@ namespace AsiExtensionCtrl
                 // so later slaves are still read, and gives -3 at the end.
                 for (int SlaveTag = 1; SlaveTag < ASI_SLAVE_RANGE_A; SlaveTag ++)
                 {
-                    InitCmdIdx = 0x8000 + SlaveTag * 16;
+                    InitCmdIdx = COE_SLAVE_SETTINGS + SlaveTag * 16;
                     nodeIter = nav.Select("/*/EtherCAT/Slave/Mailbox/CoE/InitCmds/InitCmd[Index='" + InitCmdIdx.ToString() + "']");
                     if (nodeIter != null && nodeIter.MoveNext() == true)
                     {
@@ -502,12 +502,12 @@ namespace AsiExtensionCtrl
                 string strSlaveTag;
                 if (SlaveTag < ASI_SLAVE_RANGE_A)
                 {
-                    InitCmdIdx = 0x8000 + SlaveTag * 16;
+                    InitCmdIdx = COE_SLAVE_SETTINGS + SlaveTag * 16;
                     strSlaveTag = SlaveTag.ToString();
                 }
                 else
                 {
-                    InitCmdIdx = 0x8000 + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
+                    InitCmdIdx = COE_SLAVE_SETTINGS + (SlaveTag - ASI_SLAVE_RANGE_A) * 16;
                     strSlaveTag = (SlaveTag - ASI_SLAVE_RANGE_A).ToString();
                 }
 
@@ -568,7 +568,7 @@ namespace AsiExtensionCtrl
 
             for (int SlaveTag = 1; SlaveTag < ASI_SLAVE_RANGE_A; SlaveTag++)
             {
-                InitCmdIdx = 0x8000 + SlaveTag * 16;
+                InitCmdIdx = COE_SLAVE_SETTINGS + SlaveTag * 16;
                 nodeIter = nav.Select("/*/EtherCAT/Slave/Mailbox/CoE/InitCmds/InitCmd[Index='" + InitCmdIdx.ToString() + "']");
                 if (nodeIter != null && nodeIter.MoveNext() == true)
                 {
