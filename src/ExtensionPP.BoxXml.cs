@@ -239,8 +239,7 @@ namespace AsiExtensionCtrl
                     }
                     else
                     {
-						DialogResult res2 = MessageBox.Show("PDO-Config and IO-Config are not match! Proceed?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                        if (res2 == DialogResult.Yes)
+                        if (MessageBox.Show("PDO-Config and IO-Config are not match! Proceed?", "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             if (ConsumeAnalogPdo(slavedata.SlaveTag, PDO_Config) == 0)
                                 m_SlaveData[slavedata.SlaveTag].AnalogPdoMapping = PDO_Config;
@@ -772,7 +771,6 @@ namespace AsiExtensionCtrl
         {
             try
             {
-                XPathNavigator nav = doc.CreateNavigator();
                 XmlNode node = doc.SelectSingleNode("/TreeItem/Xml/PrivalixAsiPlugIn/SlaveSettings");
                 if (node != null)
                 {
@@ -835,14 +833,14 @@ namespace AsiExtensionCtrl
         {
             XmlSerializer xs = new XmlSerializer(value.GetType());
 
-            using (MemoryStream textWriter = new MemoryStream())
+            using (MemoryStream stream = new MemoryStream())
             {
-                xs.Serialize(textWriter, value);
-                textWriter.Position = 0;     // reset for Read() operation
+                xs.Serialize(stream, value);
+                stream.Position = 0;     // reset for Read() operation
 
                 // Reads the stream back with the system default encoding, not the encoding the
                 // serializer wrote in.
-                using (StreamReader Reader = new StreamReader(textWriter, Encoding.Default))
+                using (StreamReader Reader = new StreamReader(stream, Encoding.Default))
                 {
                     return Reader.ReadToEnd();
                 }
@@ -887,11 +885,11 @@ namespace AsiExtensionCtrl
                 // it is, so the array element itself becomes the node's inner XML.
                 node.InnerXml = str.Substring(str.IndexOf('<', nPosEnd));
 
-                XmlNode Xmlnode = null;
+                XmlNode plugInNode = null;
                 // Makes sure the plug-in node exists and returns it, and the new SlaveSettings
                 // node is appended under it.
-                CheckAndCreatePlugInXmlNode(ref XmlDoc, ref Xmlnode);
-                Xmlnode.AppendChild(node);
+                CheckAndCreatePlugInXmlNode(ref XmlDoc, ref plugInNode);
+                plugInNode.AppendChild(node);
             }
             catch (Exception e)
             {
