@@ -416,9 +416,7 @@ namespace AsiExtensionCtrl
             {
                 if (checkBox_ShowAllSlaveData.Checked)
                 {
-                    Size myScrollMinSize = new Size(900, AutoScrollMinSize.Height);
-
-                    AutoScrollMinSize = myScrollMinSize;
+                    AutoScrollMinSize = new Size(900, AutoScrollMinSize.Height);
 
                     // get canopen mailbox data
                     T_AsiSlaveDataEx InfoData = new T_AsiSlaveDataEx(0, 5);
@@ -478,8 +476,7 @@ namespace AsiExtensionCtrl
                     UpdateSlaveDiagDataView(SlaveTag, DiagData, checkBox_Hex.Checked);
 
                     // slave setting settings 
-                    Point	locHexCheckbox = new Point(8, groupBox_SlaveSettings.Location.Y + groupBox_SlaveSettings.Size.Height + 7);
-                    checkBox_Hex.Location = locHexCheckbox;
+                    checkBox_Hex.Location = new Point(8, groupBox_SlaveSettings.Location.Y + groupBox_SlaveSettings.Size.Height + 7);
                     checkBox_Hex.Visible = true;
 
                     groupBox_SlaveSettings.Visible = true;
@@ -495,9 +492,7 @@ namespace AsiExtensionCtrl
                 }
                 else
                 {
-                    Size myScrollMinSize = new Size(450, AutoScrollMinSize.Height);
-
-                    AutoScrollMinSize = myScrollMinSize;
+                    AutoScrollMinSize = new Size(450, AutoScrollMinSize.Height);
 
                     // hide all groupBoxes
                     groupBox_CmdItfChangeAddr.Visible   = false;
@@ -582,8 +577,7 @@ namespace AsiExtensionCtrl
                             break;
                         case 6:
                             groupBox_SlaveDiagData.Visible = true;
-                            Point locDiagHexCheckBox = new Point(8, groupBox_SlaveDiagData.Location.Y + groupBox_SlaveDiagData.Size.Height + 7);
-                            checkBox_Hex.Location = locDiagHexCheckBox;
+                            checkBox_Hex.Location = new Point(8, groupBox_SlaveDiagData.Location.Y + groupBox_SlaveDiagData.Size.Height + 7);
                             checkBox_Hex.Visible = true;
                             T_AsiSlaveDataEx DiagData = new T_AsiSlaveDataEx(0, SLAVE_DIAG_DATA_COUNT);
                             if (m_bAdsTerminalOnline && !m_bManualOffline)
@@ -592,8 +586,7 @@ namespace AsiExtensionCtrl
                             break;
                         case 4:
                             groupBox_SlaveInfoData.Visible = true;
-                            Point locInfoHexCheckbox = new Point(8, groupBox_SlaveInfoData.Location.Y + groupBox_SlaveInfoData.Size.Height + 7);
-                            checkBox_Hex.Location = locInfoHexCheckbox;
+                            checkBox_Hex.Location = new Point(8, groupBox_SlaveInfoData.Location.Y + groupBox_SlaveInfoData.Size.Height + 7);
                             checkBox_Hex.Visible = true;
                             // get canopen mailbox data
                             InfoData = new T_AsiSlaveDataEx(0, 5);
@@ -603,8 +596,7 @@ namespace AsiExtensionCtrl
                             break;
                         case 5:
                             groupBox_SlaveSettings.Visible = true;
-                            Point locSettHexCheckbox = new Point(8, groupBox_SlaveSettings.Location.Y + groupBox_SlaveSettings.Size.Height + 7);
-                            checkBox_Hex.Location = locSettHexCheckbox;
+                            checkBox_Hex.Location = new Point(8, groupBox_SlaveSettings.Location.Y + groupBox_SlaveSettings.Size.Height + 7);
                             checkBox_Hex.Visible = true;
                             UpdateSlaveSettingsView(SlaveTag, m_SlaveData[SlaveTag].SlaveSettings, checkBox_Hex.Checked, true);
                             break;
@@ -633,8 +625,7 @@ namespace AsiExtensionCtrl
                 switch (Idx)
                 {
                     case 0:       //Terminal Data
-                        Size myScrollMinSize1 = new Size(675, AutoScrollMinSize.Height);
-                        AutoScrollMinSize = myScrollMinSize1;
+                        AutoScrollMinSize = new Size(675, AutoScrollMinSize.Height);
                         panel_ASI_Slaves.Visible = false;
                         panel_AsiSysOverview.Visible = false;
                         panel_ASI_SlavesRoot.Visible = false;
@@ -642,8 +633,7 @@ namespace AsiExtensionCtrl
                         SingleUpdateAsiTerminalDataView();
                         break;
                     case 1:       //Slave Overview
-                        Size myScrollMinSize2 = new Size(550, AutoScrollMinSize.Height);
-                        AutoScrollMinSize = myScrollMinSize2;
+                        AutoScrollMinSize = new Size(550, AutoScrollMinSize.Height);
                         panel_ASI_Slaves.Visible = false;
                         panel_TerminalData.Visible = false;
                         panel_ASI_SlavesRoot.Visible = false;
@@ -652,8 +642,7 @@ namespace AsiExtensionCtrl
                         UpdateAsiSystemOverviewView((!m_bAdsTerminalOnline || m_bManualOffline), !showOnlyDetectedSlavesToolStripMenuItem.Checked);
                         break;
                     case 2:          //Slaves Root
-                        Size myScrollMinSize3 = new Size(650, AutoScrollMinSize.Height);
-                        AutoScrollMinSize = myScrollMinSize3;
+                        AutoScrollMinSize = new Size(650, AutoScrollMinSize.Height);
                         panel_ASI_Slaves.Visible = false;
                         panel_AsiSysOverview.Visible = false;
                         panel_TerminalData.Visible = false;
