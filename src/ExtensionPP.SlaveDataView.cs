@@ -211,7 +211,7 @@ namespace AsiExtensionCtrl
                 // when source and destination disagree on it.
                 SC_Activating[i] = !((SrcData[i] & 0x0080) == (DestData[i] & 0x0080));
                 // SC_Value compares each word's low nibble.
-                SC_Value[i] = !(DataFilter(SrcData[i], 0x000F) == DataFilter(DestData[i], 0x000F));
+                SC_Value[i] = !(DataFilter(SrcData[i], SLAVE_SETTINGS_DATA_FILTER) == DataFilter(DestData[i], SLAVE_SETTINGS_DATA_FILTER));
             }
         }
         #endregion
@@ -396,13 +396,13 @@ namespace AsiExtensionCtrl
             {
                 // The case numbers are positions in the view combo (4 info, 5 settings, 6
                 // diagnosis) and must match the switch in UpdateSlaveDataView.
-                case 4:
+                case (int)SlaveDataViewSelection.ASI_InfoData:
                     checkBox_Hex.Checked = true;
                     break;
-                case 6:
+                case (int)SlaveDataViewSelection.ASI_DiagData:
                     checkBox_Hex.Checked = false;
                     break;
-                case 5:
+                case (int)SlaveDataViewSelection.ASI_Settings:
                     checkBox_Hex.Checked = true;
                     break;
                 default:
@@ -519,7 +519,7 @@ namespace AsiExtensionCtrl
                                 ReadAsiInfoData(SlaveTag, out InfoData);
                             UpdateSlaveBasicInfoView(SlaveTag, InfoData);
                             break;
-                        case 0:
+                        case (int)SlaveDataViewSelection.ASI_Basci_Info:
                             groupBox_SlaveBasicInfo.Visible = true;
                             // get canopen mailbox data
                             InfoData = new T_AsiSlaveDataEx(0, 5);
@@ -527,7 +527,7 @@ namespace AsiExtensionCtrl
                                 ReadAsiInfoData(SlaveTag, out InfoData);
                             UpdateSlaveBasicInfoView(SlaveTag, InfoData);
                             break;
-                        case 1:
+                        case (int)SlaveDataViewSelection.ASI_CmdItf_AddrChange:
                             groupBox_CmdItfChangeAddr.Visible = true;
                             checkBox_Hex.Visible = false;
 
@@ -541,7 +541,7 @@ namespace AsiExtensionCtrl
                                 comboBox_NewSlaveAddr.SelectedIndex = SlaveTag;
 
                             break;
-                        case 2:
+                        case (int)SlaveDataViewSelection.ASI_CmdItf_Parameter:
                             groupBox_CmdItfCmd.Visible = true;
                             checkBox_Hex.Visible = false;
 
@@ -575,7 +575,7 @@ namespace AsiExtensionCtrl
                                 textBox_CmdItfCmdPara.BackColor = Color.Salmon;
                             }
                             break;
-                        case 6:
+                        case (int)SlaveDataViewSelection.ASI_DiagData:
                             groupBox_SlaveDiagData.Visible = true;
                             checkBox_Hex.Location = new Point(8, groupBox_SlaveDiagData.Location.Y + groupBox_SlaveDiagData.Size.Height + 7);
                             checkBox_Hex.Visible = true;
@@ -584,7 +584,7 @@ namespace AsiExtensionCtrl
                                 ReadAsiSlaveDiagData(SlaveTag, out DiagData);
                             UpdateSlaveDiagDataView(SlaveTag, DiagData, checkBox_Hex.Checked);
                             break;
-                        case 4:
+                        case (int)SlaveDataViewSelection.ASI_InfoData:
                             groupBox_SlaveInfoData.Visible = true;
                             checkBox_Hex.Location = new Point(8, groupBox_SlaveInfoData.Location.Y + groupBox_SlaveInfoData.Size.Height + 7);
                             checkBox_Hex.Visible = true;
@@ -594,13 +594,13 @@ namespace AsiExtensionCtrl
                                 ReadAsiInfoData(SlaveTag, out InfoData);
                             UpdateSlaveInfoDataView(SlaveTag, InfoData, checkBox_Hex.Checked);
                             break;
-                        case 5:
+                        case (int)SlaveDataViewSelection.ASI_Settings:
                             groupBox_SlaveSettings.Visible = true;
                             checkBox_Hex.Location = new Point(8, groupBox_SlaveSettings.Location.Y + groupBox_SlaveSettings.Size.Height + 7);
                             checkBox_Hex.Visible = true;
                             UpdateSlaveSettingsView(SlaveTag, m_SlaveData[SlaveTag].SlaveSettings, checkBox_Hex.Checked, true);
                             break;
-                        case 3:
+                        case (int)SlaveDataViewSelection.ASI_StringCmdItf:
                             groupBox_StringCmd.Visible = true;
                             checkBox_Hex.Visible = false;
 
