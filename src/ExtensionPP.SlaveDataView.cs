@@ -23,18 +23,18 @@ namespace AsiExtensionCtrl
         {
             // The plug-in keeps its own data under /TreeItem/Xml/PrivalixAsiPlugIn, and the
             // missing levels are created on the way. The document must already have a TreeItem
-            // root, or xmlNode is null.
+            // root, or xmlTreeItem is null.
             XmlExtNode = XmlDoc.SelectSingleNode("/TreeItem/Xml/PrivalixAsiPlugIn");  
 
             if (XmlExtNode == null)
             {
-                XmlNode xmlNode = XmlDoc.SelectSingleNode("TreeItem");
-                XmlNode xmlXml = xmlNode.SelectSingleNode("Xml");
+                XmlNode xmlTreeItem = XmlDoc.SelectSingleNode("TreeItem");
+                XmlNode xmlXml = xmlTreeItem.SelectSingleNode("Xml");
 
                 if (xmlXml == null)
                 {
                     xmlXml = XmlDoc.CreateNode(XmlNodeType.Element, "Xml", string.Empty);
-                    xmlNode.AppendChild(xmlXml);
+                    xmlTreeItem.AppendChild(xmlXml);
                 }
 
                 XmlExtNode = xmlXml.SelectSingleNode("PrivalixAsiPlugIn");
@@ -236,11 +236,11 @@ namespace AsiExtensionCtrl
 
                     if (nodeIter != null && nodeIter.MoveNext())
                     {
-                        System.Xml.XPath.XPathNodeIterator LoopIter = nodeIter.Current.SelectDescendants("Data", string.Empty, false);
+                        System.Xml.XPath.XPathNodeIterator dataIter = nodeIter.Current.SelectDescendants("Data", string.Empty, false);
 
-                        if (LoopIter != null && LoopIter.MoveNext())
+                        if (dataIter != null && dataIter.MoveNext())
                         {
-                            byte[] value = StringToByteArray(LoopIter.Current.Value, '\0', true);
+                            byte[] value = StringToByteArray(dataIter.Current.Value, '\0', true);
 
                             // Only bits 0 to 4 of the first data byte are read into AsiControl,
                             // which must have at least 5 elements. Any other byte is ignored.
