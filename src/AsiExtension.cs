@@ -17,13 +17,13 @@ namespace AsiExtensionCtrl
 			// Only tree-item parameter pages exist; any other type fails with E_INVALIDARG
 			// (0x80070057).
 			if (extensionType != EXTENSION_TYPE.EXTENSION_TYPE_TREEITEM_PARAMETER)
-				throw new COMException("Invalid Extension index", unchecked((int)0x80070057));
+				throw new COMException("Invalid Extension index", (int)HRESULT.E_INVALIDARG);
 			switch(extensionIdx)
 			{
 				case 0: return "AsiExtension.ExtensionPP";
 				case 1:	return "AsiExtension.ExtensionPP2";
 				default:
-					throw new COMException("Invalid Extension index", unchecked((int)0x80070057));
+					throw new COMException("Invalid Extension index", (int)HRESULT.E_INVALIDARG);
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace AsiExtensionCtrl
 		public void Init(ITcSmTreeItem ipItem)
 		{
 			if (ipItem.ItemType != (int)(TREEITEMTYPES.TREEITEMTYPE_BOX))
-				throw new COMException("Invalid item type", unchecked((int)0x80070057));
+				throw new COMException("Invalid item type", (int)HRESULT.E_INVALIDARG);
 			// Releases the wrapper's reference at once because the item is not kept; a non-box
 			// item throws before this line and is not released here.
 			Marshal.ReleaseComObject(ipItem);
