@@ -13,10 +13,10 @@ namespace AsiExtensionCtrl
         {
             if (newsize > 0)
             {
-                T[] newarray = new T[array.Length];
-                array.CopyTo(newarray, 0);
+                T[] oldarray = new T[array.Length];
+                array.CopyTo(oldarray, 0);
                 array = new T[newsize];
-                Array.Copy(newarray, array, Math.Min(newarray.Length, newsize));
+                Array.Copy(oldarray, array, Math.Min(oldarray.Length, newsize));
             }
             else
             {
