@@ -552,24 +552,24 @@ namespace AsiExtensionCtrl
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                int n = 0;
+                int nError = 0;
                 if (comboBox_NewSlaveAddr.SelectedIndex >= 0)
                 {
                     // Same index-to-address mapping as in the selection handler: below
                     // ASI_SLAVE_RANGE_A the index is the address, from there on it is one higher.
                     if (comboBox_NewSlaveAddr.SelectedIndex < ASI_SLAVE_RANGE_A)
                     {
-                        n = DoChangeAddress(
+                        nError = DoChangeAddress(
                             int.Parse(textBox_ActSlaveAddr.Tag.ToString()),
                             comboBox_NewSlaveAddr.SelectedIndex);
                     }
                     else
                     {
-                        n = DoChangeAddress(
+                        nError = DoChangeAddress(
                             int.Parse(textBox_ActSlaveAddr.Tag.ToString()),
                             comboBox_NewSlaveAddr.SelectedIndex + 1);
                     }
-                    if (n == 0)
+                    if (nError == 0)
                     {
                         button_DoChangeAddr.Enabled = false;
                         button_DoChangeAddr.Refresh();
@@ -579,7 +579,7 @@ namespace AsiExtensionCtrl
                     {
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show(
-                            "Could not write command (" + n.ToString() + ")!",
+                            "Could not write command (" + nError.ToString() + ")!",
                             "Error",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -607,13 +607,12 @@ namespace AsiExtensionCtrl
             ToolStripMenuItem aMenuItem = (ToolStripMenuItem)sender;
             // The menu item's Tag holds the target address and the Tag of the owning context menu
             // holds the slave being changed; both must be boxed ints or the casts throw.
-            int aSlaveNr = (int)aMenuItem.Tag;
-            ToolStripItem tsi = aMenuItem.OwnerItem;
-            ContextMenuStrip oContextMenuStrip = (ContextMenuStrip)tsi.Owner;
-            int aNewSlaveNr = (int)oContextMenuStrip.Tag;
-            int n = DoChangeAddress(aNewSlaveNr, aSlaveNr);
+            int aNewSlaveTag = (int)aMenuItem.Tag;
+            ContextMenuStrip oContextMenuStrip = (ContextMenuStrip)aMenuItem.OwnerItem.Owner;
+            int aSlaveTag = (int)oContextMenuStrip.Tag;
+            int nError = DoChangeAddress(aSlaveTag, aNewSlaveTag);
 
-            if (n == 0)
+            if (nError == 0)
             {
                 button_DoChangeAddr.Enabled = false;
                 button_DoChangeAddr.Refresh();
@@ -623,7 +622,7 @@ namespace AsiExtensionCtrl
             {
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show(
-                    "Could not write command (" + n.ToString() + ")!",
+                    "Could not write command (" + nError.ToString() + ")!",
                     "Error",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -659,12 +658,11 @@ namespace AsiExtensionCtrl
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                int n = 0;
-                n = DoWriteParameter(
+                int nError = DoWriteParameter(
                     int.Parse(textBox_CmdItfCmdTargetAddr.Tag.ToString()),
                     (byte)ParseString(textBox_CmdItfCmdPara.Text));
 
-                if (n == 0)
+                if (nError == 0)
                 {
                     button_CmdItfCmdStart.Enabled = false;
                     button_CmdItfCmdStart.Refresh();
@@ -674,7 +672,7 @@ namespace AsiExtensionCtrl
                 {
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show(
-                        "Could not write command (" + n.ToString() + ")!",
+                        "Could not write command (" + nError.ToString() + ")!",
                         "Error",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
