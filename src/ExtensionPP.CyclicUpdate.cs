@@ -215,7 +215,7 @@ namespace AsiExtensionCtrl
                         int aHead, aInfo;
                         // Receive buffer for the string command reply, 248 bytes, filled by the
                         // response check.
-                        byte[] aMailData = new byte[248];
+                        byte[] aMailData = new byte[COMMAND_DATA_SIZE];
 
                         int nResult = CheckStringCommandResponse(out aHead, out aInfo, ref aMailData);
                         if (nResult == 0)
@@ -402,13 +402,13 @@ namespace AsiExtensionCtrl
                             // selection is cleared unless it is already 5.
                             if (!m_bAdsTerminalOnline || m_bManualOffline)
                             {
-                                comboBox_SlaveDataViewSelect.SelectedIndex = 5;
+                                comboBox_SlaveDataViewSelect.SelectedIndex = (int)SlaveDataViewSelection.ASI_Settings;
                             }
                             else if ((m_nSelectedSlaveTag >= 0) && (!m_SlaveData[m_nSelectedSlaveTag].Detected))
                             {
-                                comboBox_SlaveDataViewSelect.SelectedIndex = 5;
+                                comboBox_SlaveDataViewSelect.SelectedIndex = (int)SlaveDataViewSelection.ASI_Settings;
                             }
-                            else if (comboBox_SlaveDataViewSelect.SelectedIndex != 5)
+                            else if (comboBox_SlaveDataViewSelect.SelectedIndex != (int)SlaveDataViewSelection.ASI_Settings)
                             {
                                 comboBox_SlaveDataViewSelect.SelectedIndex = -1;
                             }
@@ -700,7 +700,7 @@ namespace AsiExtensionCtrl
 
                 if (nCmd == (int)ASI_StringCmd.ASI_WriteParameterString)
                 {
-                    byte[] aMailData = new byte[248];
+                    byte[] aMailData = new byte[COMMAND_DATA_SIZE];
                     try
                     {
                         // Parse errors in the hex text are reported here and end the handler
