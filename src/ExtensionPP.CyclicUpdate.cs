@@ -871,62 +871,62 @@ namespace AsiExtensionCtrl
 
                         // The check box Tag picks the entry: 0 IO config, 1 ID code, 2 and 3 the
                         // extended ID codes.
-                        int n = ParseString(aControl.Tag.ToString());
+                        int nTag = ParseString(aControl.Tag.ToString());
 
                         if (m_nSelectedSlaveTag < ASI_SLAVE_RANGE_A)
                         {
-                            switch (n)
+                            switch (nTag)
                             {
-                                case 0:
+                                case (int)E_SlaveSettingsDataRef.IOConfigData:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[n] = ValueActivating(checkBox_SettIoConfigActive.Checked, ParseString(textBox_SettIoConfig.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[nTag] = ValueActivating(checkBox_SettIoConfigActive.Checked, ParseString(textBox_SettIoConfig.Text, checkBox_Hex.Checked));
 
                                         break;
                                     }
-                                case 1:
+                                case (int)E_SlaveSettingsDataRef.IDCode:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[n] = ValueActivating(checkBox_SettIdCodeActive.Checked, ParseString(textBox_SettIdCode.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[nTag] = ValueActivating(checkBox_SettIdCodeActive.Checked, ParseString(textBox_SettIdCode.Text, checkBox_Hex.Checked));
                                         break;
                                     }
-                                case 2:
+                                case (int)E_SlaveSettingsDataRef.ExtIDCode1:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[n] = ValueActivating(checkBox_SettExtIdCode1Active.Checked, ParseString(textBox_SettExtIdCode1.Text, checkBox_Hex.Checked));                                        
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[nTag] = ValueActivating(checkBox_SettExtIdCode1Active.Checked, ParseString(textBox_SettExtIdCode1.Text, checkBox_Hex.Checked));                                        
                                         break;
                                     }
-                                case 3:
+                                case (int)E_SlaveSettingsDataRef.ExtIDCode2:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[n] = ValueActivating(checkBox_SettExtIdCode2Active.Checked, ParseString(textBox_SettExtIdCode2.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_A[nTag] = ValueActivating(checkBox_SettExtIdCode2Active.Checked, ParseString(textBox_SettExtIdCode2.Text, checkBox_Hex.Checked));
                                         break;
                                     }
                             }
-                            m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Activating_A[n] = true;
+                            m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Activating_A[nTag] = true;
                         }
                         else if (m_nSelectedSlaveTag > ASI_SLAVE_RANGE_A)
                         {
-                            switch (n)
+                            switch (nTag)
                             {
-                                case 0:
+                                case (int)E_SlaveSettingsDataRef.IOConfigData:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[n] = ValueActivating(checkBox_SettIoConfigActive.Checked, ParseString(textBox_SettIoConfig.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[nTag] = ValueActivating(checkBox_SettIoConfigActive.Checked, ParseString(textBox_SettIoConfig.Text, checkBox_Hex.Checked));
                                         break;
                                     }
-                                case 1:
+                                case (int)E_SlaveSettingsDataRef.IDCode:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[n] = ValueActivating(checkBox_SettIdCodeActive.Checked, ParseString(textBox_SettIdCode.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[nTag] = ValueActivating(checkBox_SettIdCodeActive.Checked, ParseString(textBox_SettIdCode.Text, checkBox_Hex.Checked));
                                         break;
                                     }
-                                case 2:
+                                case (int)E_SlaveSettingsDataRef.ExtIDCode1:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[n] = ValueActivating(checkBox_SettExtIdCode1Active.Checked, ParseString(textBox_SettExtIdCode1.Text, checkBox_Hex.Checked));                                       
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[nTag] = ValueActivating(checkBox_SettExtIdCode1Active.Checked, ParseString(textBox_SettExtIdCode1.Text, checkBox_Hex.Checked));                                       
                                         break;
                                     }
-                                case 3:
+                                case (int)E_SlaveSettingsDataRef.ExtIDCode2:
                                     {
-                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[n] = ValueActivating(checkBox_SettExtIdCode2Active.Checked, ParseString(textBox_SettExtIdCode2.Text, checkBox_Hex.Checked));
+                                        m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.Data_B[nTag] = ValueActivating(checkBox_SettExtIdCode2Active.Checked, ParseString(textBox_SettExtIdCode2.Text, checkBox_Hex.Checked));
                                         break;
                                     }
                             }
-                            m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Activating_B[n] = true;
+                            m_SlaveData[m_nSelectedSlaveTag].SlaveSettings.SettingsChanged.Activating_B[nTag] = true;
                         }
 
                         Projected(checkBox_SlaveSettingsActive.Checked, (uint)m_nSelectedSlaveTag,
