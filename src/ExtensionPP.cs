@@ -637,12 +637,12 @@ namespace AsiExtensionCtrl
             // The arrays start empty and are filled only when process data is shown online. This
             // matches the only condition under which UpdateAsiSlaveStateProcessData is called
             // below.
-            bool[] m_DigitalInputs = new bool[0];
-            bool[] m_DigitalOutputs = new bool[0];
+            bool[] DigitalInputs = new bool[0];
+            bool[] DigitalOutputs = new bool[0];
             if (showProcessDataToolStripMenuItem.Checked && (Default == false))
             {
-                m_DigitalInputs = ReadAllAsiDigitalInputs();
-                m_DigitalOutputs = ReadAllAsiDigitalOutputs();
+                DigitalInputs = ReadAllAsiDigitalInputs();
+                DigitalOutputs = ReadAllAsiDigitalOutputs();
             }
 
             // The controls collection is wrapped so it can be walked with foreach. Controls that
@@ -693,7 +693,7 @@ namespace AsiExtensionCtrl
 
                     if (showProcessDataToolStripMenuItem.Checked && Spdc.Visible && (Default == false))
                     {
-                        UpdateAsiSlaveStateProcessData(Spdc, slaveTag, m_DigitalInputs, m_DigitalOutputs);
+                        UpdateAsiSlaveStateProcessData(Spdc, slaveTag, DigitalInputs, DigitalOutputs);
                     }
                 }
                 catch { }
@@ -740,7 +740,7 @@ namespace AsiExtensionCtrl
 
                     if (showProcessDataToolStripMenuItem.Checked && Spdc.Visible && (Default == false))
                     {
-                        UpdateAsiSlaveStateProcessData(Spdc, slaveTag, m_DigitalInputs, m_DigitalOutputs);
+                        UpdateAsiSlaveStateProcessData(Spdc, slaveTag, DigitalInputs, DigitalOutputs);
                     }
                 }
                 catch { }
@@ -940,9 +940,9 @@ namespace AsiExtensionCtrl
         private bool CheckAsiStatus()
         {
             bool[] ArrAsiStatus=new bool[9];
-            short ArrAsiActiveConfigPhase=0;
+            short AsiActiveConfigPhase=0;
             bool Changed=false;
-            if (ReadAsiStatus(ref ArrAsiStatus,ref ArrAsiActiveConfigPhase) == 0)
+            if (ReadAsiStatus(ref ArrAsiStatus,ref AsiActiveConfigPhase) == 0)
             {
                 if(m_arrASI_Status!=null)
                 {
@@ -953,7 +953,7 @@ namespace AsiExtensionCtrl
                             Changed = true;
                         }
                     }
-                    if (ArrAsiActiveConfigPhase != m_nASI_StatusPhase)
+                    if (AsiActiveConfigPhase != m_nASI_StatusPhase)
                     {
                         Changed = true;
                     }
@@ -964,7 +964,7 @@ namespace AsiExtensionCtrl
                 }
 
                 m_arrASI_Status = ArrAsiStatus;
-                m_nASI_StatusPhase = ArrAsiActiveConfigPhase;
+                m_nASI_StatusPhase = AsiActiveConfigPhase;
             }
             return Changed;
         }
