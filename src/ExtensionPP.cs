@@ -479,7 +479,7 @@ namespace AsiExtensionCtrl
                 treeView1.SelectedNode = Nodes[0];
                 if (!Active && (Tag >= 0) && (Tag < ASI_MAX_SLAVE_COUNT))
                 {
-                    comboBox_SlaveDataViewSelect.SelectedIndex = 5;
+                    comboBox_SlaveDataViewSelect.SelectedIndex = (int)SlaveDataViewSelection.ASI_Settings;
                 }
                 else
                 {
@@ -503,7 +503,7 @@ namespace AsiExtensionCtrl
                 treeView1.SelectedNode = Nodes[0];
                 if (!Active && (Tag >= 0) && (Tag < ASI_MAX_SLAVE_COUNT))
                 {
-                    comboBox_SlaveDataViewSelect.SelectedIndex = 5;
+                    comboBox_SlaveDataViewSelect.SelectedIndex = (int)SlaveDataViewSelection.ASI_Settings;
                 }
                 else if (Active)
                 {
