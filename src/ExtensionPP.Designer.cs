@@ -516,7 +516,7 @@ namespace AsiExtensionCtrl
             // label_ASI_Phase
             // 
             this.label_ASI_Phase.AutoSize = true;
-            this.label_ASI_Phase.Location = new System.Drawing.Point(ASI_SLAVE_RANGE_A, 205);
+            this.label_ASI_Phase.Location = new System.Drawing.Point(32, 205);
             this.label_ASI_Phase.Name = "label_ASI_Phase";
             this.label_ASI_Phase.Size = new System.Drawing.Size(57, 13);
             this.label_ASI_Phase.TabIndex = 14;
@@ -864,7 +864,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SlaveViewOption.Location = new System.Drawing.Point(13, 21);
             this.checkBox_SlaveViewOption.Name = "checkBox_SlaveViewOption";
             this.checkBox_SlaveViewOption.Size = new System.Drawing.Size(202, 17);
-            this.checkBox_SlaveViewOption.TabIndex = SLAVE_SETTINGS_DATA_FILTER;
+            this.checkBox_SlaveViewOption.TabIndex = 15;
             this.checkBox_SlaveViewOption.Text = "Hide Not Existing Slaves In TreeView";
             this.checkBox_SlaveViewOption.UseVisualStyleBackColor = true;
             this.checkBox_SlaveViewOption.CheckedChanged += new System.EventHandler(this.checkBox_SlaveViewOption_CheckedChanged);
@@ -935,7 +935,7 @@ namespace AsiExtensionCtrl
             this.pictureBox1.InitialImage = global::AsiExtensionCtrl.Properties.Resources.green_big;
             this.pictureBox1.Location = new System.Drawing.Point(1, 1);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, SLAVE_SETTINGS_DATA_FILTER);
+            this.pictureBox1.Size = new System.Drawing.Size(15, 15);
             this.pictureBox1.TabIndex = 3;
             this.pictureBox1.TabStop = false;
             // 
@@ -963,7 +963,7 @@ namespace AsiExtensionCtrl
             this.pictureBox2.InitialImage = global::AsiExtensionCtrl.Properties.Resources.yellow_big;
             this.pictureBox2.Location = new System.Drawing.Point(1, 1);
             this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, SLAVE_SETTINGS_DATA_FILTER);
+            this.pictureBox2.Size = new System.Drawing.Size(15, 15);
             this.pictureBox2.TabIndex = 5;
             this.pictureBox2.TabStop = false;
             // 
@@ -991,7 +991,7 @@ namespace AsiExtensionCtrl
             this.pictureBox3.InitialImage = global::AsiExtensionCtrl.Properties.Resources.red_big;
             this.pictureBox3.Location = new System.Drawing.Point(1, 1);
             this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, SLAVE_SETTINGS_DATA_FILTER);
+            this.pictureBox3.Size = new System.Drawing.Size(15, 15);
             this.pictureBox3.TabIndex = 7;
             this.pictureBox3.TabStop = false;
             // 
@@ -1019,7 +1019,7 @@ namespace AsiExtensionCtrl
             this.pictureBox4.InitialImage = global::AsiExtensionCtrl.Properties.Resources.gray_big;
             this.pictureBox4.Location = new System.Drawing.Point(1, 1);
             this.pictureBox4.Name = "pictureBox4";
-            this.pictureBox4.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, SLAVE_SETTINGS_DATA_FILTER);
+            this.pictureBox4.Size = new System.Drawing.Size(15, 15);
             this.pictureBox4.TabIndex = 9;
             this.pictureBox4.TabStop = false;
             // 
@@ -1522,7 +1522,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SettExtIdCode2Active.AutoSize = true;
             this.checkBox_SettExtIdCode2Active.Location = new System.Drawing.Point(218, 127);
             this.checkBox_SettExtIdCode2Active.Name = "checkBox_SettExtIdCode2Active";
-            this.checkBox_SettExtIdCode2Active.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, 14);
+            this.checkBox_SettExtIdCode2Active.Size = new System.Drawing.Size(15, 14);
             this.checkBox_SettExtIdCode2Active.TabIndex = 9;
             this.checkBox_SettExtIdCode2Active.Tag = "3";
             this.checkBox_SettExtIdCode2Active.UseVisualStyleBackColor = true;
@@ -1533,7 +1533,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SettExtIdCode1Active.AutoSize = true;
             this.checkBox_SettExtIdCode1Active.Location = new System.Drawing.Point(218, 102);
             this.checkBox_SettExtIdCode1Active.Name = "checkBox_SettExtIdCode1Active";
-            this.checkBox_SettExtIdCode1Active.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, 14);
+            this.checkBox_SettExtIdCode1Active.Size = new System.Drawing.Size(15, 14);
             this.checkBox_SettExtIdCode1Active.TabIndex = 8;
             this.checkBox_SettExtIdCode1Active.Tag = "2";
             this.checkBox_SettExtIdCode1Active.UseVisualStyleBackColor = true;
@@ -1544,7 +1544,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SettIdCodeActive.AutoSize = true;
             this.checkBox_SettIdCodeActive.Location = new System.Drawing.Point(218, 78);
             this.checkBox_SettIdCodeActive.Name = "checkBox_SettIdCodeActive";
-            this.checkBox_SettIdCodeActive.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, 14);
+            this.checkBox_SettIdCodeActive.Size = new System.Drawing.Size(15, 14);
             this.checkBox_SettIdCodeActive.TabIndex = 7;
             this.checkBox_SettIdCodeActive.Tag = "1";
             this.checkBox_SettIdCodeActive.UseVisualStyleBackColor = true;
@@ -1556,7 +1556,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SettIoConfigActive.BackColor = System.Drawing.SystemColors.Control;
             this.checkBox_SettIoConfigActive.Location = new System.Drawing.Point(218, 53);
             this.checkBox_SettIoConfigActive.Name = "checkBox_SettIoConfigActive";
-            this.checkBox_SettIoConfigActive.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, 14);
+            this.checkBox_SettIoConfigActive.Size = new System.Drawing.Size(15, 14);
             this.checkBox_SettIoConfigActive.TabIndex = 6;
             this.checkBox_SettIoConfigActive.Tag = "0";
             this.checkBox_SettIoConfigActive.UseVisualStyleBackColor = false;
@@ -1567,7 +1567,7 @@ namespace AsiExtensionCtrl
             this.checkBox_SlaveSettingsActive.AutoSize = true;
             this.checkBox_SlaveSettingsActive.Location = new System.Drawing.Point(190, 27);
             this.checkBox_SlaveSettingsActive.Name = "checkBox_SlaveSettingsActive";
-            this.checkBox_SlaveSettingsActive.Size = new System.Drawing.Size(SLAVE_SETTINGS_DATA_FILTER, 14);
+            this.checkBox_SlaveSettingsActive.Size = new System.Drawing.Size(15, 14);
             this.checkBox_SlaveSettingsActive.TabIndex = 0;
             this.checkBox_SlaveSettingsActive.Tag = "5";
             this.checkBox_SlaveSettingsActive.UseVisualStyleBackColor = true;
@@ -1861,7 +1861,7 @@ namespace AsiExtensionCtrl
             this.label20.Location = new System.Drawing.Point(10, 227);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(162, 13);
-            this.label20.TabIndex = SLAVE_SETTINGS_DATA_FILTER;
+            this.label20.TabIndex = 15;
             this.label20.Text = "Data-Exchange Repeat Counter:";
             // 
             // label21
