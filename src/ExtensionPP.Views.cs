@@ -51,7 +51,7 @@ namespace AsiExtensionCtrl
 			{ // online mode
 				toolStripStatusLabel_AsiPowerStatus.Visible = true;
 				// The power label is shown in every online state, red on power fail.
-				if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.PowerFail])
+				if (m_arrASI_Status[(int)E_AsiExtension_Status.PowerFail])
 				{
 					toolStripStatusLabel_AsiPowerStatus.Text = "ASI Power Fail";
 					toolStripStatusLabel_AsiPowerStatus.BackColor = System.Drawing.Color.OrangeRed;
@@ -64,28 +64,28 @@ namespace AsiExtensionCtrl
 				toolStripStatusLabel_AsiMode.Visible = true;
 				// Offline takes precedence over protected; config mode is shown only when neither
 				// bit is set.
-				if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.GoOfflineMode])
+				if (m_arrASI_Status[(int)E_AsiExtension_Status.GoOfflineMode])
 				{
 					toolStripStatusLabel_AsiMode.Text = "ASI Offline Mode";
 					toolStripStatusLabel_AsiMode.BackColor = System.Drawing.SystemColors.Control;
 				}
-				else if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.ProtectedMode])
+				else if (m_arrASI_Status[(int)E_AsiExtension_Status.ProtectedMode])
 				{
 					toolStripStatusLabel_AsiMode.Text = "ASI Protected Mode";
 					toolStripStatusLabel_AsiMode.BackColor = System.Drawing.Color.LightGreen;
 				}
-				else if (!m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.ProtectedMode] && !m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.GoOfflineMode])
+				else if (!m_arrASI_Status[(int)E_AsiExtension_Status.ProtectedMode] && !m_arrASI_Status[(int)E_AsiExtension_Status.GoOfflineMode])
 				{
 					toolStripStatusLabel_AsiMode.Text = "ASI Config Mode";
 					toolStripStatusLabel_AsiMode.BackColor = System.Drawing.Color.LightSkyBlue;
 				}
 				// The data-exchange label is hidden in offline mode even when the exchange bit is
 				// set.
-				if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.GoOfflineMode])
+				if (m_arrASI_Status[(int)E_AsiExtension_Status.GoOfflineMode])
 				{   // hide it in offline mode
 					toolStripStatusLabel_DataExchange.Visible = false;
 				}
-				else if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.DataExchangeActive])
+				else if (m_arrASI_Status[(int)E_AsiExtension_Status.DataExchangeActive])
 				{
 					toolStripStatusLabel_DataExchange.Visible = true;
 					toolStripStatusLabel_DataExchange.Text = "ASI Data Exc ACTIVE";
@@ -98,7 +98,7 @@ namespace AsiExtensionCtrl
 					toolStripStatusLabel_DataExchange.BackColor = System.Drawing.SystemColors.Control;
 				}
 
-				if (m_arrASI_Status[(int)AsiExtensionCtrl.ExtensionPP.E_AsiExtension_Status.ValidSettings])
+				if (m_arrASI_Status[(int)E_AsiExtension_Status.ValidSettings])
 				{
 					toolStripStatusLabel_ConfigOK.Visible = true;
 					toolStripStatusLabel_ConfigOK.Text = "ASI Config OK";
@@ -117,11 +117,11 @@ namespace AsiExtensionCtrl
 		{
 			if (m_arrASI_Control != null)
 			{
-				checkBox_AutoProgEna.Checked = m_arrASI_Control[(int)AsiExtensionCtrl.ExtensionPP.AsiExtensionControlBit.AutoProgrammingEna];
+				checkBox_AutoProgEna.Checked = m_arrASI_Control[(int)AsiExtensionControlBit.AutoProgrammingEna];
 				// A control that is linked to a PDO is read-only here and marked with "*" in its
 				// text.
-				checkBox_AutoProgEna.Enabled = (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.AutoProgrammingEna].sLinkedWith));
-				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.AutoProgrammingEna].sLinkedWith))
+				checkBox_AutoProgEna.Enabled = (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.AutoProgrammingEna].sLinkedWith));
+				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.AutoProgrammingEna].sLinkedWith))
 				{
 					checkBox_AutoProgEna.Text = "Auto Programming Enable";
 				}
@@ -130,9 +130,9 @@ namespace AsiExtensionCtrl
 					checkBox_AutoProgEna.Text = "Auto Programming Enable*";
 				}
 
-				checkBox_GoOfflineMode.Checked = m_arrASI_Control[(int)AsiExtensionCtrl.ExtensionPP.AsiExtensionControlBit.GoOfflineMode];
-				checkBox_GoOfflineMode.Enabled = (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoOfflineMode].sLinkedWith));
-				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoOfflineMode].sLinkedWith))
+				checkBox_GoOfflineMode.Checked = m_arrASI_Control[(int)AsiExtensionControlBit.GoOfflineMode];
+				checkBox_GoOfflineMode.Enabled = (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoOfflineMode].sLinkedWith));
+				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoOfflineMode].sLinkedWith))
 				{
 					checkBox_GoOfflineMode.Text = "Offline Mode";
 				}
@@ -141,9 +141,9 @@ namespace AsiExtensionCtrl
 					checkBox_GoOfflineMode.Text = "Offline Mode*";
 				}
 
-				checkBox_DataExchActive.Checked = m_arrASI_Control[(int)AsiExtensionCtrl.ExtensionPP.AsiExtensionControlBit.DataExchangeActive];
-				checkBox_DataExchActive.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.DataExchangeActive].sLinkedWith);
-				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.DataExchangeActive].sLinkedWith))
+				checkBox_DataExchActive.Checked = m_arrASI_Control[(int)AsiExtensionControlBit.DataExchangeActive];
+				checkBox_DataExchActive.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.DataExchangeActive].sLinkedWith);
+				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.DataExchangeActive].sLinkedWith))
 				{
 					checkBox_DataExchActive.Text = "Data Exchange Active";
 				}
@@ -153,8 +153,8 @@ namespace AsiExtensionCtrl
 				}
 
 				// The mode buttons additionally require a valid ADS PDO address.
-				button_GoProtectedMode.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoProtectedMode].sLinkedWith) && m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoProtectedMode].Valid;
-				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoProtectedMode].sLinkedWith))
+				button_GoProtectedMode.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].sLinkedWith) && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].Valid;
+				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoProtectedMode].sLinkedWith))
 				{
 					button_GoProtectedMode.Text = "Go Protected Mode";
 				}
@@ -163,8 +163,8 @@ namespace AsiExtensionCtrl
 					button_GoProtectedMode.Text = "Go Protected Mode*";
 				}
 
-				button_GoConfigMode.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoConfigMode].sLinkedWith) && m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoConfigMode].Valid;
-				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)ExtensionPP.AsiExtensionControlBit.GoConfigMode].sLinkedWith))
+				button_GoConfigMode.Enabled = String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].sLinkedWith) && m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].Valid;
+				if (String.IsNullOrEmpty(m_arrAdsPdoAddress[(int)AsiExtensionControlBit.GoConfigMode].sLinkedWith))
 				{
 					button_GoConfigMode.Text = "Go Configuration Mode";
 				}
