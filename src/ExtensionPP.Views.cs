@@ -435,11 +435,11 @@ namespace AsiExtensionCtrl
 			checkBox_SettExtIdCode2Active.Checked = ((Data[3] & 128u) == 0);
 
 			// Only the low nibble is shown. Example: 0x8A with Hex shows "0xA", without Hex "10".
-			textBox_SettIoConfig.Text = preFix + DataFilter(Data[0], 15u).ToString(textdisplay);
-			textBox_SettIdCode.Text = preFix + DataFilter(Data[1], 15u).ToString(textdisplay);
-			textBox_SettExtIdCode1.Text = preFix + DataFilter(Data[2], 15u).ToString(textdisplay);
-			textBox_SettExtIdCode2.Text = preFix + DataFilter(Data[3], 15u).ToString(textdisplay);
-			textBox_SettParameter.Text = preFix + DataFilter(Data[4], 15u).ToString(textdisplay);
+			textBox_SettIoConfig.Text = preFix + DataFilter(Data[0], SLAVE_SETTINGS_DATA_FILTER).ToString(textdisplay);
+			textBox_SettIdCode.Text = preFix + DataFilter(Data[1], SLAVE_SETTINGS_DATA_FILTER).ToString(textdisplay);
+			textBox_SettExtIdCode1.Text = preFix + DataFilter(Data[2], SLAVE_SETTINGS_DATA_FILTER).ToString(textdisplay);
+			textBox_SettExtIdCode2.Text = preFix + DataFilter(Data[3], SLAVE_SETTINGS_DATA_FILTER).ToString(textdisplay);
+			textBox_SettParameter.Text = preFix + DataFilter(Data[4], SLAVE_SETTINGS_DATA_FILTER).ToString(textdisplay);
 
 			// Background is reset only on request; the foreground below is always recomputed from
 			// DataChanged.
@@ -634,7 +634,7 @@ namespace AsiExtensionCtrl
 					{
 						TextBox Text = (TextBox)c;
 						int Idx = int.Parse(Text.Name.Substring(17));
-						if (Idx >= 0 && Idx <= 8)
+						if (Idx >= 0 && Idx < SLAVE_DIAG_DATA_COUNT)
 						{
 							if (SlaveAsiData.Valid)
 							{
@@ -697,7 +697,7 @@ namespace AsiExtensionCtrl
 				else
 				{
 					// 0 here means no analog PDO is mapped and the combo is locked.
-					comboBox_AnalogPDO.SelectedIndex = 0;
+					comboBox_AnalogPDO.SelectedIndex = (int)ASI_Analog_PDO_Config.ASI_NO_PDO;
 					comboBox_AnalogPDO.Enabled = false;
 					ret = 0;
 				}
