@@ -308,22 +308,13 @@ namespace AsiExtensionCtrl
 				groupBox_SlaveDiagData.Visible = true;
 				groupBox_StringCmd.Visible = true;
 				groupBox_SlaveBasicInfo.Visible = true;
-				{
-					System.Drawing.Point Location_1 = new System.Drawing.Point(8, 104);
-					System.Drawing.Point Location_2 = new System.Drawing.Point(8, 188);
-					System.Drawing.Point Location_3 = new System.Drawing.Point(8, 356);
-					System.Drawing.Point Location_4 = new System.Drawing.Point(265, 33);
-					System.Drawing.Point Location_5 = new System.Drawing.Point(265, 301);
-					System.Drawing.Point Location_6 = new System.Drawing.Point(265, 434);
-					System.Drawing.Point Location_7 = new System.Drawing.Point(522, 33);
-					groupBox_SlaveBasicInfo.Location = Location_1;
-					groupBox_SlaveInfoData.Location = Location_2;
-					groupBox_SlaveSettings.Location = Location_3;
-					groupBox_SlaveDiagData.Location = Location_4;
-					groupBox_CmdItfChangeAddr.Location = Location_5;
-					groupBox_CmdItfCmd.Location = Location_6;
-					groupBox_StringCmd.Location = Location_7;
-				}
+				groupBox_SlaveBasicInfo.Location = new System.Drawing.Point(8, 104);
+				groupBox_SlaveInfoData.Location = new System.Drawing.Point(8, 188);
+				groupBox_SlaveSettings.Location = new System.Drawing.Point(8, 356);
+				groupBox_SlaveDiagData.Location = new System.Drawing.Point(265, 33);
+				groupBox_CmdItfChangeAddr.Location = new System.Drawing.Point(265, 301);
+				groupBox_CmdItfCmd.Location = new System.Drawing.Point(265, 434);
+				groupBox_StringCmd.Location = new System.Drawing.Point(522, 33);
 				comboBox_SlaveDataViewSelect.Enabled = false;
 			}
 			else // only visible the selected data
