@@ -623,17 +623,17 @@ namespace AsiExtensionCtrl
 				{
 					if (c.GetType() == typeof(TextBox))
 					{
-						TextBox Text = (TextBox)c;
-						int Idx = int.Parse(Text.Name.Substring(17));
+						TextBox SlaveDataBox = (TextBox)c;
+						int Idx = int.Parse(SlaveDataBox.Name.Substring(17));
 						if (Idx >= 0 && Idx < SLAVE_DIAG_DATA_COUNT)
 						{
 							if (SlaveAsiData.Valid)
 							{
-								Text.Text = preFix + Data[Idx].ToString(textdisplay);
+								SlaveDataBox.Text = preFix + Data[Idx].ToString(textdisplay);
 							}
 							else
 							{
-								Text.Text = string.Empty;
+								SlaveDataBox.Text = string.Empty;
 							}
 						}
 					}
