@@ -649,7 +649,7 @@ namespace AsiExtensionCtrl
 			UpdateAnalog_IO_Config(ref m_SlaveData[SlaveTag], SlaveAsiData);
 			// A slave counts as analog if its IO config has either the analog-in or analog-out
 			// bit.
-			if (((int)m_SlaveData[SlaveTag].IO_Config & ((int)ASI_Slave_IO_Config.ASI_ANALOG_IN | (int)ASI_Slave_IO_Config.ASI_ANALOG_OUT)) > 0)
+			if ((m_SlaveData[SlaveTag].IO_Config & (ASI_Slave_IO_Config.ASI_ANALOG_IN | ASI_Slave_IO_Config.ASI_ANALOG_OUT)) > 0)
 			{ // a Analog Slave
 				// The combo index is the raw AnalogPdoMapping value, so the combo's item order
 				// must match that enum.
