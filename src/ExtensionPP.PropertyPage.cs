@@ -488,12 +488,12 @@ namespace AsiExtensionCtrl
             {
                 ToolStripMenuItem mi = (ToolStripMenuItem)sender;
                 ContextMenuStrip ctMnu = (ContextMenuStrip)mi.Owner;
-                // The slave number comes from the context menu's Tag and the data source from the
+                // The slave number comes from the context menu's Tag and the menu index from the
                 // item's Tag. Any parse or index error is dropped in the catch.
                 m_nSelectedSlaveTag = ParseString(ctMnu.Tag.ToString(), false);
-                int nDataSource = ParseString(mi.Tag.ToString(), false);
-                bool bIsFocused = (m_SlaveData[m_nSelectedSlaveTag].Active || m_SlaveData[m_nSelectedSlaveTag].Projected || m_SlaveData[m_nSelectedSlaveTag].Detected);
-                SelectTreeView_SlaveNode(m_nSelectedSlaveTag, bIsFocused, nDataSource);
+                int nMenuIndex = ParseString(mi.Tag.ToString(), false);
+                bool bActivate = (m_SlaveData[m_nSelectedSlaveTag].Active || m_SlaveData[m_nSelectedSlaveTag].Projected || m_SlaveData[m_nSelectedSlaveTag].Detected);
+                SelectTreeView_SlaveNode(m_nSelectedSlaveTag, bActivate, nMenuIndex);
                 m_bStatusChanged = true;
             }
             catch(Exception ex)
