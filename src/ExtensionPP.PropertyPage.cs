@@ -325,16 +325,15 @@ namespace AsiExtensionCtrl
         /// </summary>
         private void comboBox_AnalogPDO_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            if (comboBox_AnalogPDO.SelectedIndex >= 3)
+            if (comboBox_AnalogPDO.SelectedIndex >= (int)ASI_Analog_PDO_Config.ASI_ANALOG_IN_OUT)
             {
                 MessageBox.Show("IN and OUT PDOs are not allowed!", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                ASI_Analog_PDO_Config newValue = ASI_Analog_PDO_Config.ASI_NO_PDO;
                 // The combo box order must match ASI_Analog_PDO_Config; indices 3 and above were
                 // refused above.
-                newValue = (ASI_Analog_PDO_Config)comboBox_AnalogPDO.SelectedIndex;
+                ASI_Analog_PDO_Config newValue = (ASI_Analog_PDO_Config)comboBox_AnalogPDO.SelectedIndex;
                 CheckAndConsumeAnalogPDO(m_SlaveData[m_nSelectedSlaveTag], newValue, false);
                 // Resets the box to the mapping actually in effect, so a change that
                 // CheckAndConsumeAnalogPDO did not apply is shown as undone.
@@ -496,9 +495,8 @@ namespace AsiExtensionCtrl
                 SelectTreeView_SlaveNode(m_nSelectedSlaveTag, bActivate, nMenuIndex);
                 m_bStatusChanged = true;
             }
-            catch(Exception ex)
+            catch(Exception)
             {
-                String sMessage = ex.Message;
             }
         }  
         #endregion
