@@ -785,7 +785,6 @@ namespace AsiExtensionCtrl
         #region COM Registration
 
         // called if an registry entry is necessary!
-        #region COM Registration
         [ComRegisterFunction]
         public static void RegisterClass(string key)
         {
@@ -839,8 +838,6 @@ namespace AsiExtensionCtrl
             }
             base.Dispose(disposing);
         }
-        #endregion
-
         #endregion
     }
 }
