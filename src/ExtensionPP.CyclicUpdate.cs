@@ -105,7 +105,7 @@ namespace AsiExtensionCtrl
 
                         if (groupBox_SlaveDiagData.Visible)
                         {
-                            T_AsiSlaveDataEx SlaveDataEx = new T_AsiSlaveDataEx(0, SLAVE_DIAG_DATA_COUNT);
+                            T_AsiSlaveDataEx SlaveDataEx;
                             ReadAsiSlaveDiagData(m_nSelectedSlaveTag, out SlaveDataEx);
                             UpdateSlaveDiagDataView(m_nSelectedSlaveTag, SlaveDataEx, checkBox_Hex.Checked);
                         }

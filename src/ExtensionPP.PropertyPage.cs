@@ -589,7 +589,7 @@ namespace AsiExtensionCtrl
         {
             Cursor.Current = Cursors.WaitCursor;
             // The instance is replaced by the out argument; it only gives the variable a value.
-            T_AsiSlaveDataEx tmpSlaveData = new T_AsiSlaveDataEx(0, 5);
+            T_AsiSlaveDataEx tmpSlaveData;
             int nRet = ReadAsiSettingsFromCoE(m_nSelectedSlaveTag, out tmpSlaveData);
             if (nRet == 0)
             {
@@ -620,7 +620,7 @@ namespace AsiExtensionCtrl
         private void loadFromCoEInfoDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            T_AsiSlaveDataEx tmpSlaveData = new T_AsiSlaveDataEx(0, 5);
+            T_AsiSlaveDataEx tmpSlaveData;
             int nRet = ReadAsiInfoData(m_nSelectedSlaveTag, out tmpSlaveData);
             if (nRet == 0)
             {

@@ -210,7 +210,7 @@ namespace AsiExtensionCtrl
                     {
                         GetAsiSlave_IO_Config_FromList(ref m_SlaveData[SlaveTag]);
 
-                        T_AsiSlaveDataEx data = new T_AsiSlaveDataEx(0, 5);
+                        T_AsiSlaveDataEx data;
                         ReadAsiInfoData(SlaveTag,out data);
                         UpdateAnalog_IO_Config(ref m_SlaveData[SlaveTag], data);
                     }
